@@ -1,0 +1,9 @@
+using Xunit;
+namespace Solrevex.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void Placeholder() { Assert.True(true); }
+    }
+}
