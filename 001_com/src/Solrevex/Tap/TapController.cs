@@ -832,7 +832,7 @@ namespace Solrevex.Tap
         {
 
             curRoutes.Clear();
-            curRoutes.AddRange(resp.Routes);
+            curRoutes.AddRange(resp.routeInfo);
 
             getLocalName();
 

@@ -1,7 +1,6 @@
 namespace Solrevex.View
 {
     using Solrevex.Common;
-    using Solrevex.Control;
     using Solrevex.Controller;
     using Solrevex.Properties;
     using com.jalnetix.solrevex.Client.proto;

@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Linq;
 using System.Windows.Forms;
 using Solrevex.View;
-using DSkin.Diagnostics;
 using com.jalnetix.solrevex.Client.proto;
 using Newtonsoft.Json;
 using System.Management;
@@ -143,9 +142,9 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 获取图形验证码
 		public void GetClientDefinedParamValueReq(string Key) {
-			GetClientDefinedParamValueReqMessageLite reqmsg = new GetClientDefinedParamValueReqMessageLite();
-			reqmsg.Key = Key;
-			GetClientDefinedParamValueReqMessageLite msgLite = reqmsg;
+			GetClientDefinedParamValueReq reqmsg = new GetClientDefinedParamValueReq();
+			reqmsg.key = Key;
+			GetClientDefinedParamValueReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetClientDefinedParamValueReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -154,16 +153,16 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		public void GetClientDefinedParamValueResp(GetClientDefinedParamValueResp resp) {
-			if (resp.Result == 0) {
+			if (resp.code == 0) {
                 // The value "0" selects the built-in login refresh; any other value is handed to
                 // the browser.
-                if (resp.Value == "0")
+                if (resp.value == "0")
                 {
                     view.UpdateQQsdkLogin();
                 }
                 else
                 {
-                    view.BrowserQQsdk(resp.Value);
+                    view.BrowserQQsdk(resp.value);
                 }
 			} else {
 				UiUtil.GetInstance().ShowPrompt(resp.FailureMsg);
@@ -188,8 +187,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 拉取强制讲话信息
 		public void GetPushBDCMsgReq() {
-			GetPushBDCMsgReqMessageLite reqmsg = new GetPushBDCMsgReqMessageLite();
-			GetPushBDCMsgReqMessageLite msgLite = reqmsg;
+			GetPushBDCMsgReq reqmsg = new GetPushBDCMsgReq();
+			GetPushBDCMsgReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetPushBDCMsgReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -203,8 +202,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 获取会员信息
 		public void GetUserVipInfoReq() {
-			GetUserVipInfoReqMessageLite reqmsg = new GetUserVipInfoReqMessageLite();
-			GetUserVipInfoReqMessageLite msgLite = reqmsg;
+			GetUserVipInfoReq reqmsg = new GetUserVipInfoReq();
+			GetUserVipInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetUserVipInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -218,9 +217,9 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 手游加速列表
 		public void GetListAppInfoReq() {
-			GetListAppInfoReqMessageLite reqmsg = new GetListAppInfoReqMessageLite();
+			GetListAppInfoReq reqmsg = new GetListAppInfoReq();
 			reqmsg.Os = PackageProto.Os;
-			GetListAppInfoReqMessageLite msgLite = reqmsg;
+			GetListAppInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetListAppInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -259,9 +258,9 @@ namespace Solrevex.Controller.A_Controller{
         #region PC客户端加速列表
         public void GetPcAppInfoListReq()
         {
-            GetPcAppInfoListReqMessageLite reqmsg = new GetPcAppInfoListReqMessageLite();
+            GetPcAppInfoListReq reqmsg = new GetPcAppInfoListReq();
             reqmsg.Os = PackageProto.Os;
-            GetPcAppInfoListReqMessageLite msgLite = reqmsg;
+            GetPcAppInfoListReq msgLite = reqmsg;
             controller.SendMessage(MsgID.GetPcAppInfoListReqMessage_VALUE, msgLite
                             , delegate(System.Object message)
                             {
@@ -297,13 +296,13 @@ namespace Solrevex.Controller.A_Controller{
 			// callers pass int.Parse(ServerID), so both normally match.
 			SetStateLevel(ServerID);
 			Console.WriteLine("Serverid:" + ServerID);
-			GetServerNodeInfoReqMessageLite reqmsg = new GetServerNodeInfoReqMessageLite();
-			reqmsg.AppId = _appId;
-			reqmsg.ServerId = _serverId;
+			GetServerNodeInfoReq reqmsg = new GetServerNodeInfoReq();
+			reqmsg.appId = _appId;
+			reqmsg.serverId = _serverId;
 			reqmsg.DetectionReserve = "";
 			reqmsg.Zone = "-1";
 			reqmsg.Map = null;
-			GetServerNodeInfoReqMessageLite msgLite = reqmsg;
+			GetServerNodeInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetServerNodeInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -369,8 +368,8 @@ namespace Solrevex.Controller.A_Controller{
 		#region 使用加速请求
 		public void UseAccelerateReq() {
 			Loading.GetInstance().ShowLoading();
-			UseAccelerateReqMessageLite reqmsg = new UseAccelerateReqMessageLite();
-			UseAccelerateReqMessageLite msgLite = reqmsg;
+			UseAccelerateReq reqmsg = new UseAccelerateReq();
+			UseAccelerateReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.UseAccelerateReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -379,7 +378,7 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void UseAccelerateResp(UseAccelerateResp resp) {
-			if (resp.Result == 0) {
+			if (resp.resultCode == 0) {
 				// CurAppServerInfo must already be set by GetServerNodeInfoResp; it starts as null
 				// in the constructor.
 				CurAppServerInfo.Ip = resp.Ip;
@@ -442,10 +441,10 @@ namespace Solrevex.Controller.A_Controller{
 		#region 魔术师伴侣
 		#region 兑换道具
 		public void ConvertGiftCodeReq(string Code) {
-			ConvertGiftCodeReqMessageLite reqmsg = new ConvertGiftCodeReqMessageLite();
+			ConvertGiftCodeReq reqmsg = new ConvertGiftCodeReq();
 			//礼品兑换码
-			reqmsg.Code = Code;
-			ConvertGiftCodeReqMessageLite msgLite = reqmsg;
+			reqmsg.giftCode = Code;
+			ConvertGiftCodeReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.ConvertGiftCodeReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -459,8 +458,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 获取玩家道具列表
 		public void GetMyAllPropsReq() {
-			GetMyAllPropsReqMessageLite reqmsg = new GetMyAllPropsReqMessageLite();
-			GetMyAllPropsReqMessageLite msgLite = reqmsg;
+			GetMyAllPropsReq reqmsg = new GetMyAllPropsReq();
+			GetMyAllPropsReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetMyAllPropsReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -472,7 +471,7 @@ namespace Solrevex.Controller.A_Controller{
 			// Flags are only ever set to 1 here, never cleared, so an item missing from a later
 			// response keeps its earlier flag.
 			if (resp.ResultCode == 0) {
-				this.propCount = resp.PropCountList;
+				this.propCount = resp.propCounts;
 				if (this.propCount.Count == 0) {
 					return;
 				}
@@ -510,8 +509,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 查询vip等级
 		public void GetMyAllVipInfoReq() {
-			GetMyAllPropsReqMessageLite reqmsg = new GetMyAllPropsReqMessageLite();
-			GetMyAllPropsReqMessageLite msgLite = reqmsg;
+			GetMyAllPropsReq reqmsg = new GetMyAllPropsReq();
+			GetMyAllPropsReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetMyAllVipInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -521,7 +520,7 @@ namespace Solrevex.Controller.A_Controller{
 		}
 		private void GetMyAllVipInfoResp(GetMyAllPropsResp resp) {
 			if (resp.ResultCode == 0) {
-				this.propCount = resp.PropCountList;
+				this.propCount = resp.propCounts;
 				if (this.propCount.Count == 0) {
 					return;
 				}
@@ -556,7 +555,7 @@ namespace Solrevex.Controller.A_Controller{
         {
             if (resp.ResultCode == 0)
             {
-                this.propCount = resp.PropCountList;
+                this.propCount = resp.propCounts;
                 if (this.propCount.Count == 0)
                 {
                     return;
@@ -592,8 +591,8 @@ namespace Solrevex.Controller.A_Controller{
         /// 查询邀请玩家解锁回礼Vip和闯关渠道费赠送信息
         /// </summary>
 		public void GetUserInviteInfoReq() {
-			GetUserInviteInfoReqMessageLite reqmsg = new GetUserInviteInfoReqMessageLite();
-			GetUserInviteInfoReqMessageLite msgLite = reqmsg;
+			GetUserInviteInfoReq reqmsg = new GetUserInviteInfoReq();
+			GetUserInviteInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetUserInviteInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -616,8 +615,8 @@ namespace Solrevex.Controller.A_Controller{
 
         #region 广告点击数上报
 		public void RecordAdvertisementClickReq() {
-			RecordAdvertisementClickReqMessageLite reqmsg = new RecordAdvertisementClickReqMessageLite();
-			RecordAdvertisementClickReqMessageLite msgLite = reqmsg;
+			RecordAdvertisementClickReq reqmsg = new RecordAdvertisementClickReq();
+			RecordAdvertisementClickReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.RecordAdvertisementClickReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -634,9 +633,9 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 输入邀请码
 		public void InputInviteInfoReq(string InviteCode) {
-			InputInviteInfoReqMessageLite reqmsg = new InputInviteInfoReqMessageLite();
-			reqmsg.InviteCode = InviteCode;
-			InputInviteInfoReqMessageLite msgLite = reqmsg;
+			InputInviteInfoReq reqmsg = new InputInviteInfoReq();
+			reqmsg.inviteCode = InviteCode;
+			InputInviteInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.InputInviteInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -645,11 +644,11 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void InputInviteInfoResp(InputInviteInfoResp resp) {
-			if (resp.Result == 0) {
+			if (resp.code == 0) {
                 // After a successful invite code the VIP info is requested again, the input panel
                 // is closed and the welfare data is reloaded.
-                GetUserVipInfoReqMessageLite reqmsg = new GetUserVipInfoReqMessageLite();
-                GetUserVipInfoReqMessageLite msgLite = reqmsg;
+                GetUserVipInfoReq reqmsg = new GetUserVipInfoReq();
+                GetUserVipInfoReq msgLite = reqmsg;
                 controller.SendMessage(MsgID.GetUserVipInfoReqMessage_VALUE, msgLite
 								, delegate(System.Object message)
 								{
@@ -672,8 +671,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 节点详情
 		public void GetNodeDeatilInfoReq() {
-            GetNodeDeatilInfoReqMessageLite reqmsg = new GetNodeDeatilInfoReqMessageLite();
-            GetNodeDeatilInfoReqMessageLite msgLite = reqmsg;
+            GetNodeDeatilInfoReq reqmsg = new GetNodeDeatilInfoReq();
+            GetNodeDeatilInfoReq msgLite = reqmsg;
             controller.SendMessage(MsgID.GetNodeDeatilInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -683,7 +682,7 @@ namespace Solrevex.Controller.A_Controller{
 		}
 		private void GetNodeDeatilInfoResp(GetNodeDeatilInfoResp resp) {
             UiUtil.GetInstance().HidePrompt();
-            if (resp.Resultcode == 0)
+            if (resp.code == 0)
             {
                 view.NodeDetectionFlow(resp.NodeInfos);
                 return;
@@ -701,8 +700,8 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 获取剩余流量以及联赠包
 		public void GetUserEmailInfoReq() {
-			GetUserEmailInfoReqMessageLite reqmsg = new GetUserEmailInfoReqMessageLite();
-			GetUserEmailInfoReqMessageLite msgLite = reqmsg;
+			GetUserEmailInfoReq reqmsg = new GetUserEmailInfoReq();
+			GetUserEmailInfoReq msgLite = reqmsg;
 			controller.SendMessage(MsgID.GetUserEmailInfoReqMessage_VALUE, msgLite
 							, delegate(System.Object message)
 							{
@@ -713,7 +712,7 @@ namespace Solrevex.Controller.A_Controller{
 
  
 		public void GetUserEmailInfoResp(GetUserEmailInfoResp resp) {
-			if (resp.Resultcode == 0) {
+			if (resp.code == 0) {
 
             } else {
 				UiUtil.GetInstance().ShowPrompt(resp.Resultmsg);

@@ -33,6 +33,8 @@ namespace com.jalnetix.solrevex.Client.proto
 			get;
 			set;
 		}
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"FailureMsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public string FailureMsg { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return null; }

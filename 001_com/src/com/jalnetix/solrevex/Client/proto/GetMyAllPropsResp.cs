@@ -21,6 +21,10 @@ namespace com.jalnetix.solrevex.Client.proto {
       get { return _propCounts; }
     }
   
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"ResultCode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ResultCode { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"ResultMsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string ResultMsg { get; set; }
     private global::ProtoBuf.IExtension extensionObject;
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

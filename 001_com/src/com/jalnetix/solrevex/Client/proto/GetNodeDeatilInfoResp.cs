@@ -37,6 +37,8 @@ namespace com.jalnetix.solrevex.Client.proto
 			get;
 			set;
 		}
+		[global::ProtoBuf.ProtoMember(3, Name=@"NodeInfos", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<NodeInfo> NodeInfos { get; } = new global::System.Collections.Generic.List<NodeInfo>();
 		private global::ProtoBuf.IExtension extensionObject;
 		/// <summary>
 		/// Returning null keeps no extension store, so fields this contract does not declare are

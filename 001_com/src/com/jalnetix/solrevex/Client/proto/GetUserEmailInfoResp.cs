@@ -35,6 +35,8 @@ namespace com.jalnetix.solrevex.Client.proto
 			get{ return _emailList; }
 		}
 
+		[global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Resultmsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public string Resultmsg { get; set; }
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 			{ return null; }

@@ -87,6 +87,8 @@ namespace com.jalnetix.solrevex.Client.proto {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set { _reward = value; }
     }
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"UnLockSpeedVipFlag", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int UnLockSpeedVipFlag { get; set; }
     private global::ProtoBuf.IExtension extensionObject;
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

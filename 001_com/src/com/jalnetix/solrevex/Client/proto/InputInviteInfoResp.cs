@@ -18,6 +18,8 @@ namespace com.jalnetix.solrevex.Client.proto {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set { _code = value; }
     }
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"FailureMsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string FailureMsg { get; set; }
     private global::ProtoBuf.IExtension extensionObject;
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

@@ -107,6 +107,12 @@ namespace com.jalnetix.solrevex.Client.proto
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _channel = value; }
         }
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"DetectionReserve", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string DetectionReserve { get; set; }
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"Zone", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string Zone { get; set; }
+        [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"Map", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string Map { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -131,6 +137,36 @@ namespace com.jalnetix.solrevex.Client.proto
             get { return _areaInfo; }
         }
   
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Result", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Result { get; set; }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"FailureMsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string FailureMsg { get; set; }
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"VipLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int VipLevel { get; set; }
+    [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"ServerId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int ServerId { get; set; }
+    [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"ServerName", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string ServerName { get; set; }
+    [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"Os", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int Os { get; set; }
+    [global::ProtoBuf.ProtoMember(8, Name=@"AppServerInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<AppServerInfo> AppServerInfo { get; } = new global::System.Collections.Generic.List<AppServerInfo>();
+    [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"PropValue", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public string PropValue { get; set; }
+    [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"PktimeOut", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int PktimeOut { get; set; }
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"PacketlossThreshold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int PacketlossThreshold { get; set; }
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"TimeoutThreshold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int TimeoutThreshold { get; set; }
+    [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"AcceleratenodeDelayCountThreshold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int AcceleratenodeDelayCountThreshold { get; set; }
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"AcceleratenodeDelayMsThreshold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int AcceleratenodeDelayMsThreshold { get; set; }
+    [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"GldTamoutTrafficThreshold", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int GldTamoutTrafficThreshold { get; set; }
+    [global::ProtoBuf.ProtoMember(16, Name=@"lstNodeInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<NodeInfo> lstNodeInfo { get; } = new global::System.Collections.Generic.List<NodeInfo>();
     private global::ProtoBuf.IExtension extensionObject;
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -238,6 +274,11 @@ namespace com.jalnetix.solrevex.Client.proto
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _updateWord = value; }
         }
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"version", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string version { get; set; }
+        public int GetResult() { return updateState; }
+        public string GetUrl() { return updateAddress; }
+        public string GetVersion() { return version; }
         private global::ProtoBuf.IExtension extensionObject;
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -347,6 +388,14 @@ namespace com.jalnetix.solrevex.Client.proto
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { _resultCode = value; }
         }
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"FailureMsg", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string FailureMsg { get; set; }
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"Ip", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string Ip { get; set; }
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"Port", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Port { get; set; }
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"ZoneIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int ZoneIndex { get; set; }
         private global::ProtoBuf.IExtension extensionObject;
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

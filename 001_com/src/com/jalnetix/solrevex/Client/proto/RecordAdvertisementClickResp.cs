@@ -311,6 +311,12 @@ namespace com.jalnetix.solrevex.Client.proto {
         /// </summary>
         private readonly List<int> _supportMode = new List<int>();
 
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"Ip", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string Ip { get; set; }
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"Port", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int Port { get; set; }
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"ZoneIndex", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int ZoneIndex { get; set; }
         private IExtension extensionObject;
 
         [ProtoMember(1, IsRequired = true, Name=@"serverId", DataFormat = DataFormat.TwosComplement)]

@@ -1,9 +1,0 @@
-using Xunit;
-namespace Solrevex.Tests
-{
-    public class SmokeTests
-    {
-        [Fact]
-        public void Placeholder() { Assert.True(true); }
-    }
-}
