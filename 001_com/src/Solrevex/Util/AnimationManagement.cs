@@ -181,7 +181,6 @@ namespace Solrevex.Util
 
            
             
-            popForm.StartPosition = FormStartPosition.CenterParent;
             popForm.Show();
             
             

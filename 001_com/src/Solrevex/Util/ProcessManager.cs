@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 
 namespace Solrevex.Util
@@ -13,7 +14,15 @@ namespace Solrevex.Util
         /// <param name="url">网址</param>
         public void WebPageNavigation(string url)
         {
-            Process.Start(url);
+            // Linux 上的 Mono 不会把网址交给浏览器，要直接调用 xdg-open
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + url + "\"");
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
     }
 }
