@@ -19,7 +19,6 @@ using System.Timers;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
 using psTools;
-using Solrevex.MPass;
 
 namespace Solrevex.Tap
 {
@@ -61,7 +60,7 @@ namespace Solrevex.Tap
 
                     /*安装Reference Driver*/
                     AopSdkRes.FileOpsRes.UnZip(@"openvpn/tap0901_amd64.zip");
-                    DNSHelper.ExecCmd("devcon_x64.exe install OemVista_x64.inf tap0901");
+                    TenSysSuperModule.DNSHelper.ExecCmd("devcon_x64.exe install OemVista_x64.inf tap0901");
                 }
                 else
                 {
@@ -76,7 +75,7 @@ namespace Solrevex.Tap
 
                     /*安装Reference Driver*/
                     AopSdkRes.FileOpsRes.UnZip(@"openvpn/tap0901_i386.zip");
-                    DNSHelper.ExecCmd("devcon_x86.exe install OemVista_x86.inf tap0901");
+                    TenSysSuperModule.DNSHelper.ExecCmd("devcon_x86.exe install OemVista_x86.inf tap0901");
                 }
 
                 AopSdkRes.FileOpsRes.ExistsOrSave(@"openvpn/routeadd.exe", AopSdkRes.MyResources.routeadd, true);
@@ -112,7 +111,7 @@ namespace Solrevex.Tap
                 {
                     string bit = getSystemBit();
 
-                    string tap_info = DNSHelper.ExecCmd("netsh interface show interface");
+                    string tap_info = TenSysSuperModule.DNSHelper.ExecCmd("netsh interface show interface");
                     if (tap_info.Contains(Config.tapName) || tap_info.Contains("TAP"))
                     {
                         return;
@@ -131,7 +130,7 @@ namespace Solrevex.Tap
                         process.Start();
                         process.WaitForExit();
 
-                        tap_info = DNSHelper.ExecCmd("netsh interface show interface");
+                        tap_info = TenSysSuperModule.DNSHelper.ExecCmd("netsh interface show interface");
                         if (tap_info.Contains(Config.tapName) || tap_info.Contains("TAP"))
                         {
                             return;
@@ -155,7 +154,7 @@ namespace Solrevex.Tap
                         netwh.Start();
                         netwh.WaitForExit();
 
-                        tap_info = DNSHelper.ExecCmd("netsh interface show interface");
+                        tap_info = TenSysSuperModule.DNSHelper.ExecCmd("netsh interface show interface");
                         if (tap_info.Contains(Config.tapName) || tap_info.Contains("TAP"))
                         {
                             return;
@@ -175,7 +174,7 @@ namespace Solrevex.Tap
 
                         /*安装Reference Driver*/
                         AopSdkRes.FileOpsRes.UnZip(@"openvpn/tap0901_amd64.zip");
-                        DNSHelper.ExecCmd("devcon_x64.exe install OemVista_x64.inf tap0901");
+                        TenSysSuperModule.DNSHelper.ExecCmd("devcon_x64.exe install OemVista_x64.inf tap0901");
                     }
                     else
                     {
@@ -190,7 +189,7 @@ namespace Solrevex.Tap
 
                         /*安装Reference Driver*/
                         AopSdkRes.FileOpsRes.UnZip(@"openvpn/tap0901_i386.zip");
-                        DNSHelper.ExecCmd("devcon_x86.exe install OemVista_x86.inf tap0901");
+                        TenSysSuperModule.DNSHelper.ExecCmd("devcon_x86.exe install OemVista_x86.inf tap0901");
                     }
 
                     AopSdkRes.FileOpsRes.ExistsOrSave(@"openvpn/routeadd.exe", AopSdkRes.MyResources.routeadd, true);
@@ -504,7 +503,7 @@ namespace Solrevex.Tap
             SpeedMgr.FluxSpeedMgrController.SetSpeed_thred();
             if (File.Exists(Config.modeName))
             {
-                Config.route = Controller.loadSS(Config.modeName);
+                Config.route = SpeedMgr.Controller.loadSS(Config.modeName);
             }
             else
             {
@@ -585,21 +584,21 @@ namespace Solrevex.Tap
 
                     if (Config.route[0].status)
                     {
-                        FileOpsRes.ExistsOrSave(@"./openvpn/swtap.bat", AopSdkRes.MyResources.swtap, false);
-                        DNSHelper.ExecCmd(@".\openvpn\swtap.bat");
-                        FileOpsRes.ExistsOrSave(@"./openvpn/csave.bat", AopSdkRes.MyResources.csave, false);
-                        DNSHelper.ExecCmd(@".\openvpn\csave.bat");
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/swtap.bat", AopSdkRes.MyResources.swtap, false);
+                        TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\swtap.bat");
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/csave.bat", AopSdkRes.MyResources.csave, false);
+                        TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\csave.bat");
                     }
                     else
                     {
-                        FileOpsRes.ExistsOrSave(@"./openvpn/server.txt", Config.ip + "\r\n" + Config.route[1].server, false);
-                        FileOpsRes.ExistsOrSave(@"./openvpn/allow.txt", Config.route[1].allow, false);
-                        FileOpsRes.ExistsOrSave(@"./openvpn/reject.txt", Config.route[1].reject, false);
-                        FileOpsRes.ExistsOrSave(@"./openvpn/config.yaml", Config.route[1].path, false);
-                        FileOpsRes.ExistsOrSave("./openvpn/rule_file.yaml", Config.route[1].ruler, false);
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/server.txt", Config.ip + "\r\n" + Config.route[1].server, false);
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/allow.txt", Config.route[1].allow, false);
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/reject.txt", Config.route[1].reject, false);
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/config.yaml", Config.route[1].path, false);
+                        AopSdkRes.FileOpsRes.ExistsOrSave("./openvpn/rule_file.yaml", Config.route[1].ruler, false);
 
-                        FileOpsRes.ExistsOrSave(@"./openvpn/clash.bat", AopSdkRes.MyResources.clash, false);
-                        DNSHelper.ExecCmd(@".\openvpn\clash.bat");
+                        AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/clash.bat", AopSdkRes.MyResources.clash, false);
+                        TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\clash.bat");
                     }
 
                     //开启需要的进程
@@ -695,22 +694,22 @@ namespace Solrevex.Tap
 
             if (Config.route[0].status)
             {
-                FileOpsRes.ExistsOrSave(@"./openvpn/swtap.bat", AopSdkRes.MyResources.swtap, false);
-                DNSHelper.ExecCmd(@".\openvpn\swtap.bat");
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/swtap.bat", AopSdkRes.MyResources.swtap, false);
+                TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\swtap.bat");
 
-                FileOpsRes.ExistsOrSave(@"./openvpn/csave.bat", AopSdkRes.MyResources.csave, false);
-                DNSHelper.ExecCmd(@".\openvpn\csave.bat");
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/csave.bat", AopSdkRes.MyResources.csave, false);
+                TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\csave.bat");
             }
             else
             {
-                FileOpsRes.ExistsOrSave(@"./openvpn/server.txt", Config.ip + "\r\n" + Config.route[1].server, false);
-                FileOpsRes.ExistsOrSave(@"./openvpn/allow.txt", Config.route[1].allow, false);
-                FileOpsRes.ExistsOrSave(@"./openvpn/reject.txt", Config.route[1].reject, false);
-                FileOpsRes.ExistsOrSave(@"./openvpn/config.yaml", Config.route[1].path, false);
-                FileOpsRes.ExistsOrSave("./openvpn/rule_file.yaml", Config.route[1].ruler, false);
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/server.txt", Config.ip + "\r\n" + Config.route[1].server, false);
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/allow.txt", Config.route[1].allow, false);
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/reject.txt", Config.route[1].reject, false);
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/config.yaml", Config.route[1].path, false);
+                AopSdkRes.FileOpsRes.ExistsOrSave("./openvpn/rule_file.yaml", Config.route[1].ruler, false);
 
-                FileOpsRes.ExistsOrSave(@"./openvpn/clash.bat", AopSdkRes.MyResources.clash, false);
-                DNSHelper.ExecCmd(@".\openvpn\clash.bat");
+                AopSdkRes.FileOpsRes.ExistsOrSave(@"./openvpn/clash.bat", AopSdkRes.MyResources.clash, false);
+                TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\clash.bat");
             }
 
             //开启需要的进程
@@ -734,8 +733,8 @@ namespace Solrevex.Tap
         {
             SetSpeed(speedType);
 
-            if (DNSHelper.ping("8.8.4.4"))
-                DNSHelper.ExecCmd("netsh interface ip set dns name=\"" + netName + "\" source=static address=8.8.4.4 ");
+            if (TenSysSuperModule.DNSHelper.ping("8.8.4.4"))
+                TenSysSuperModule.DNSHelper.ExecCmd("netsh interface ip set dns name=\"" + netName + "\" source=static address=8.8.4.4 ");
 
             Thread.Sleep(3000);
             addRoute(Config.nodeId);
@@ -749,14 +748,14 @@ namespace Solrevex.Tap
 
             if (Type)
             {
-                DNSHelper.ExecCmd(string.Format("netsh interface ip set address name=\"{0}\" source=static addr=127.0.0.1 mask=255.0.0.0", netName));
-                DNSHelper.ExecCmd(string.Format("netsh interface ip set dns name=\"{0}\" static 127.0.0.1", netName));
-                DNSHelper.ping("localhost");
+                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("netsh interface ip set address name=\"{0}\" source=static addr=127.0.0.1 mask=255.0.0.0", netName));
+                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("netsh interface ip set dns name=\"{0}\" static 127.0.0.1", netName));
+                TenSysSuperModule.DNSHelper.ping("localhost");
             }
             else
             {
-                DNSHelper.ExecCmd(string.Format("netsh interface ip set address name=\"{0}\" source=dhcp", netName));
-                DNSHelper.ExecCmd(string.Format("netsh interface ip set dns name=\"{0}\" dhcp", netName));
+                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("netsh interface ip set address name=\"{0}\" source=dhcp", netName));
+                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("netsh interface ip set dns name=\"{0}\" dhcp", netName));
             }
         }
 
@@ -842,7 +841,7 @@ namespace Solrevex.Tap
                 foreach (RouteInfo route in curRoutes)
                 {
                     if (!IPAddress.TryParse(route.Gateway, out gatewayIp) || !IPAddress.TryParse(route.Mask, out maskIp)) continue;
-                    DNSHelper.ExecCmd(string.Format("route add {0} MASK {1} {2} metric {3} if {4}", gatewayIp, maskIp, curNoteInfo.LocalIp, route.Metric, PPTPindex));
+                    TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} MASK {1} {2} metric {3} if {4}", gatewayIp, maskIp, curNoteInfo.LocalIp, route.Metric, PPTPindex));
                     pptpIPList.Add(gatewayIp);
                 }
             }
@@ -851,7 +850,7 @@ namespace Solrevex.Tap
                 foreach (RouteInfo route in curRoutes)
                 {
                     if (!IPAddress.TryParse(route.Gateway, out gatewayIp) || !IPAddress.TryParse(route.Mask, out maskIp)) continue;
-                    DNSHelper.ExecCmd(string.Format("route add {0} MASK {1} {2} metric {3} if {4}", gatewayIp, maskIp, curNoteInfo.LocalIp, route.Metric, OVindex));
+                    TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} MASK {1} {2} metric {3} if {4}", gatewayIp, maskIp, curNoteInfo.LocalIp, route.Metric, OVindex));
                     pptpIPList.Add(gatewayIp);
                 }
             }
@@ -885,7 +884,7 @@ namespace Solrevex.Tap
             foreach (RouteInfo route in curRoutes)
             {
                 if (!checkIps(route.Gateway))
-                    DNSHelper.ExecCmd(string.Format("route delete {0}", route.Gateway));
+                    TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route delete {0}", route.Gateway));
             }
 
             PPTPdelRoute();
@@ -894,8 +893,8 @@ namespace Solrevex.Tap
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PPTPdelRoute()
         {
-            DNSHelper.ExecCmd(string.Format("route delete {0}", curNoteInfo.NodeList[0].Ip));
-            DNSHelper.ExecCmd(string.Format("route delete {0}", curNoteInfo.LocalIp));
+            TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route delete {0}", curNoteInfo.NodeList[0].Ip));
+            TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route delete {0}", curNoteInfo.LocalIp));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -923,7 +922,7 @@ namespace Solrevex.Tap
                     break;
                 }
             }
-            FileOpsRes.ExistsOrSave(Config.modeName, Controller.ssrSave(Config.route), false);
+            AopSdkRes.FileOpsRes.ExistsOrSave(Config.modeName, SpeedMgr.Controller.ssrSave(Config.route), false);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ovServerSave()
@@ -950,7 +949,7 @@ namespace Solrevex.Tap
                     break;
                 }
             }
-            FileOpsRes.ExistsOrSave(Config.modeName, Controller.ssrSave(Config.route), false);
+            AopSdkRes.FileOpsRes.ExistsOrSave(Config.modeName, SpeedMgr.Controller.ssrSave(Config.route), false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -993,7 +992,7 @@ namespace Solrevex.Tap
         {
             if (!TenSysSuperModule.DNSHelper.ping("8.8.4.4"))
             {
-                DNSHelper.ExecCmd("netsh interface ip set dns name=\"" + netName + "\" source=static address=8.8.4.4 ");
+                TenSysSuperModule.DNSHelper.ExecCmd("netsh interface ip set dns name=\"" + netName + "\" source=static address=8.8.4.4 ");
                 return false;
             }
             return true;
@@ -1011,7 +1010,7 @@ namespace Solrevex.Tap
                 {
                     foreach (IPAddress ip in pptpIPList)
                     {
-                        DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
+                        TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
                         i++;
                         if (i >= 40) break;
                     }
@@ -1042,7 +1041,7 @@ namespace Solrevex.Tap
 
                         foreach (IPAddress ip in pptpIPList)
                         {
-                            DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
+                            TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
                             i++;
                             if (i >= 40) break;
                         }
@@ -1059,7 +1058,7 @@ namespace Solrevex.Tap
                     {
                         foreach (IPAddress ip in pptpIPList)
                         {
-                            DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
+                            TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
                             i++;
                             if (i >= 40) break;
                         }
@@ -1090,7 +1089,7 @@ namespace Solrevex.Tap
 
                             foreach (IPAddress ip in pptpIPList)
                             {
-                                DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
+                                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
                                 i++;
                                 if (i >= 40) break;
                             }
@@ -1117,7 +1116,7 @@ namespace Solrevex.Tap
                     {
                         foreach (IPAddress ip in pptpIPList)
                         {
-                            DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
+                            TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
                             i++;
                             if (i >= 40) break;
                         }
@@ -1148,7 +1147,7 @@ namespace Solrevex.Tap
 
                             foreach (IPAddress ip in pptpIPList)
                             {
-                                DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
+                                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} {1} mask 255.255.255.255 {2} metric 1", ip, curNoteInfo.PreHop, curNoteInfo.LocalIp));
                                 i++;
                                 if (i >= 40) break;
                             }
@@ -1165,7 +1164,7 @@ namespace Solrevex.Tap
                         {
                             foreach (IPAddress ip in pptpIPList)
                             {
-                                DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
+                                TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
                                 i++;
                                 if (i >= 40) break;
                             }
@@ -1196,7 +1195,7 @@ namespace Solrevex.Tap
 
                                 foreach (IPAddress ip in pptpIPList)
                                 {
-                                    DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
+                                    TenSysSuperModule.DNSHelper.ExecCmd(string.Format("route add {0} mask 255.255.255.255 {1} metric 1 if {2}", ip, curNoteInfo.NextHop, PPTPindex));
                                     i++;
                                     if (i >= 40) break;
                                 }
