@@ -477,7 +477,7 @@ namespace Solrevex.Tap
             p.Start();
 
             if (File.Exists("output.txt")) File.Delete("output.txt");
-            p.StandardInput.WriteLine("openvpn_x64.exe login.cert " + Config.cnfFile);
+            p.StandardInput.WriteLine("openvpn_x64.exe login.cert " + Config.cnfFile + " > output.txt");
             p.StandardInput.WriteLine("exit");
 
             p.WaitForExit();
@@ -1224,7 +1224,7 @@ namespace Solrevex.Tap
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
 
-                p.StandardInput.WriteLine("netsh winhttp show proxy");
+                p.StandardInput.WriteLine("netsh winhttp show proxy > output.txt");
                 p.StandardInput.WriteLine("exit");
 
                 p.WaitForExit();
