@@ -1,6 +1,5 @@
 namespace Solrevex.View
 {
-    using Solrevex.Common;
     using Solrevex.Controller;
     using Solrevex.Properties;
     using com.jalnetix.solrevex.Client.proto;
@@ -306,7 +305,7 @@ namespace Solrevex.View
             ProfessorZjW.XLSCN.sVerCtrl = false;
             // A list refresh happens only when nodes exist and autoMod is not 2. Otherwise
             // checkNode receives the raw response list.
-            if (!((this.curNoteInfos.Count <= 0) || (CommonZJ.instance.autoMod == 2)))
+            if ((this.curNoteInfos.Count <= 0) || (CommonZJ.instance.autoMod == 2))
             {
                 this.checkNode(resp.lstNodeInfo);
             }
@@ -800,6 +799,48 @@ namespace Solrevex.View
             this.ModeTwo.BackColor = System.Drawing.Color.FromArgb(0xa1, 0x00, 0x00);
             this.ModeThree.BackColor = System.Drawing.Color.FromArgb(0xa1, 0x00, 0x00);
             this.ModeFour.BackColor = System.Drawing.Color.FromArgb(0xa1, 0x00, 0x00);
+        }
+
+        /// <summary>
+        /// Unlocks the node list and the four mode buttons. The list is shown again, since a
+        /// refresh hides it while it is refilled.
+        /// </summary>
+        private void Active()
+        {
+            this.listView1.Enabled = true;
+            this.listView1.Show();
+            this.ModeOne.Enabled = true;
+            this.ModeTwo.Enabled = true;
+            this.ModeThree.Enabled = true;
+            this.ModeFour.Enabled = true;
+        }
+
+        /// <summary>
+        /// Locks the node list and the four mode buttons while a node-list request runs.
+        /// </summary>
+        private void Passive()
+        {
+            this.listView1.Enabled = false;
+            this.ModeOne.Enabled = false;
+            this.ModeTwo.Enabled = false;
+            this.ModeThree.Enabled = false;
+            this.ModeFour.Enabled = false;
+        }
+
+        /// <summary>
+        /// Stops acceleration: no mode is active any more.
+        /// </summary>
+        private void KillSpeed()
+        {
+            this.controller.mode = EStartMode.未知;
+        }
+
+        /// <summary>
+        /// Makes the self-service node the current node, so the connect button enters it.
+        /// </summary>
+        private void self_service_agency()
+        {
+            ProfessorZjW.XLSCN.curent_Node_Id = this.curNoteInfos.First(o => o.noteName == "自助分省代理").noteId;
         }
 
         private void MouseEnter_Server(object sender, EventArgs e)
