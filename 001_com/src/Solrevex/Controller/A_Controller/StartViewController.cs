@@ -56,6 +56,7 @@ namespace Solrevex.Controller.A_Controller{
 
             ModechooseSwitch = ClientConfig.GetItem("ModechooseSwitch");
             VipshopMode = ClientConfig.GetItem("VipshopMode");
+            timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
 		}
 
 
@@ -197,6 +198,9 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void GetPushBDCMsgResp(GetPushBDCMsgResp resp) {
+			if (resp.code == 0) {
+				new Solrevex.Util.AnimationManagement().NoticeShow(new PopForm(), resp.content, resp.title, 5000, resp.link, resp.remark);
+			}
 		}
 		#endregion
 
@@ -212,6 +216,7 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void GetUserVipInfoResp(GetUserVipInfoResp resp) {
+			GetUserVipInfo(resp);
 		}
 		#endregion
 
@@ -453,6 +458,12 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void ConvertGiftCodeResp(ConvertGiftCodeResp resp) {
+			if (resp.code == 0) {
+				//兑换成功，重新获取会员信息
+				GetUserVipInfoReq();
+			} else {
+				UiUtil.GetInstance().ShowPrompt(ErroeCode(resp.code));
+			}
 		}
 		#endregion
 
@@ -551,7 +562,7 @@ namespace Solrevex.Controller.A_Controller{
 		
 		#endregion
 
-        private void GetUserVipInfo(GetMyAllPropsResp resp)
+        private void GetUserVipInfo(GetUserVipInfoResp resp)
         {
             if (resp.ResultCode == 0)
             {
@@ -627,7 +638,9 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void RecordAdvertisementClickResp(RecordAdvertisementClickResp resp) {
-
+			if (resp.code != 0) {
+				UiUtil.GetInstance().ShowPrompt(ErroeCode(resp.code));
+			}
 		}
 		#endregion
 
@@ -713,7 +726,10 @@ namespace Solrevex.Controller.A_Controller{
  
 		public void GetUserEmailInfoResp(GetUserEmailInfoResp resp) {
 			if (resp.code == 0) {
-
+                if (resp.emailList.Count == 0) {
+                    return;
+                }
+                UiUtil.GetInstance().ShowPrompt(string.Join("\n", resp.emailList.Select(o => o.title + "：" + o.content)));
             } else {
 				UiUtil.GetInstance().ShowPrompt(resp.Resultmsg);
 			}
@@ -733,7 +749,20 @@ namespace Solrevex.Controller.A_Controller{
         public static string[] AdvertUrlPath;
         public void ShowAdvert(Object sender, EventArgs e)
         {
-
+            if (AdvertImage == null)
+            {
+                return;
+            }
+            for (int i = 0; i < AdvertImage.Length; i++)
+            {
+                ShowAdvertForm advertForm = new ShowAdvertForm();
+                //点击广告时上报点击数
+                foreach (Control control in advertForm.Controls)
+                {
+                    control.MouseClick += (s, ev) => RecordAdvertisementClickReq();
+                }
+                new Solrevex.Util.AnimationManagement().NoticeShow1(advertForm, AdvertImage[i], AdvertUrlPath[i]);
+            }
         }
         #endregion
         #region 3G错误信息

@@ -1,0 +1,40 @@
+using System.Resources;
+
+namespace Solrevex.Resources
+{
+    /// <summary>
+    /// 提示文字（MessageText.resx）
+    /// </summary>
+    public static class MessageText
+    {
+        private static ResourceManager resourceMan;
+
+        public static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new ResourceManager("Solrevex.Resources.MessageText", typeof(MessageText).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        /// 请先选择区服
+        /// </summary>
+        public static string MessageSelectServer
+        {
+            get { return ResourceManager.GetString("MessageSelectServer"); }
+        }
+
+        /// <summary>
+        /// 移动服务器繁忙
+        /// </summary>
+        public static string yidongfuwuqi
+        {
+            get { return ResourceManager.GetString("yidongfuwuqi"); }
+        }
+    }
+}
