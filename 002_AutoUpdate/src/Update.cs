@@ -319,7 +319,7 @@ namespace AutoUpdate
                     FileInfo file = fileinfo[i];
                     for (int j = 0; j < LocalFiles.Length; j++)
                     {
-                        if (file.ToString() == UpdateFiles[j])
+                        if (file.Name == UpdateFiles[j])
                         {
                             if (File.Exists(System.Windows.Forms.Application.StartupPath + @"\" + LocalFiles[j] + @"\" + Path.GetFileName(file.FullName)))
                             {
@@ -330,7 +330,7 @@ namespace AutoUpdate
                             File.Move(file.FullName, System.Windows.Forms.Application.StartupPath + @"\" + LocalFiles[j] + @"\" + Path.GetFileName(file.FullName));
                             break;
                         }
-                        else if (file.ToString() == "update.xml")
+                        else if (file.Name == "update.xml")
                         {
                             if (File.Exists(System.Windows.Forms.Application.StartupPath + @"\" + Path.GetFileName(file.FullName)))
                             {
@@ -493,7 +493,7 @@ namespace AutoUpdate
                         FileInfo file = fileinfo[j];
                         for (int k = 0; k < DelFiles.Length; k++)
                         {
-                            if (file.ToString() == DelFiles[k])
+                            if (file.Name == DelFiles[k])
                             {
                                 FileInfo TempFile = new FileInfo(System.Windows.Forms.Application.StartupPath + @"\" + DelFileDir[i] + @"\" + Path.GetFileName(file.FullName));
                                 TempFile.Attributes = FileAttributes.Normal;
