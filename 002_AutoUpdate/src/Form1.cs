@@ -46,6 +46,7 @@ namespace AutoUpdate
         /// <param name="e"></param>
         public void Form1_Load(object sender, EventArgs e)
         {
+            if (up != null) return;//Mono raises Load a second time after Hide() in Load
 
             Location = new Point(Screen.PrimaryScreen.Bounds.Width / 2 - 200, Screen.PrimaryScreen.Bounds.Height / 2 - 200);
             this.Hide();

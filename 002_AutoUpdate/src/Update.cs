@@ -54,7 +54,7 @@ namespace AutoUpdate
             URLAddress = ReadXml(System.Windows.Forms.Application.StartupPath + @"\update.xml", "AutoUpdater/URLAddres", "URL");
             DownloadXml("update.xml");
             CompareVersion();
-            form.LabNotice.Text = "有文件需要更新";
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Text = "有文件需要更新"; });
             Thread thread = new Thread(BeginUpdate);
             thread.Start();
         }
@@ -63,9 +63,9 @@ namespace AutoUpdate
         /// </summary>
         public void BeginUpdate()
         {
-            form.LabNotice.Text = "正在更新文件......";
-            form.LabNotice.Refresh();
-            form.btnCancel.Enabled = true;
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Text = "正在更新文件......"; });
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Refresh(); });
+            form.Invoke((MethodInvoker)delegate { form.btnCancel.Enabled = true; });
             ArrayList list1 = GetFileList("AutoUpdater/UpdateFileList/UpdateFile", "FileName");//更新文件列表.
             UpdateFiles = new string[list1.Count];
             list1.CopyTo(UpdateFiles);
@@ -168,7 +168,7 @@ namespace AutoUpdate
                 Environment.Exit(0);
             }
             
-            form.Show();
+            form.Invoke((MethodInvoker)delegate { form.Show(); });
         }
         /// <summary>
         /// 读取升级列表   
@@ -295,8 +295,8 @@ namespace AutoUpdate
                 AddValue++;
                 DownValue++;
             }
-            form.LabNotice.Text = "更新完毕！";
-            form.LabNotice.Text = "正在关闭程序....";
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Text = "更新完毕！"; });
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Text = "正在关闭程序...."; });
             //结束进程
             for (int i = 0; i < KillAppList.Length; i++)
             {
@@ -385,7 +385,7 @@ namespace AutoUpdate
             DeleteUpdate();
 
             //启动进程
-            form.LabNotice.Text = "正在启动程序....";
+            form.Invoke((MethodInvoker)delegate { form.LabNotice.Text = "正在启动程序...."; });
             for (int i = 0; i < AppList.Length; i++)
             {
                 string ProcessName = AppList[i] + ".exe";
@@ -440,7 +440,7 @@ namespace AutoUpdate
                         TempFile.Write(buffer, 0, size);
                         startPosition += size;
                         progress = (float)startPosition / (float)endPosition;
-                        Form1.form.updateprogress(fileName, startPosition, endPosition);
+                        Form1.form.Invoke((MethodInvoker)delegate { Form1.form.updateprogress(fileName, startPosition, endPosition); });
                         size = ns.Read(buffer, 0, buffer.Length);
                     }
                     ns.Close();
