@@ -13,8 +13,11 @@ namespace Solrevex.View
         public int autoMod;
 
         /// <summary>
-        /// 当前加速模式的名称
+        /// 当前加速模式的名称（开始加速时 TapController 记下的模式：游戏名_节点地址）
         /// </summary>
-        public string ModeName = "";
+        public string ModeName
+        {
+            get { return Config.mode; }
+        }
     }
 }

@@ -698,6 +698,17 @@ namespace Solrevex.View
             }
         }
 
+        /// <summary>
+        /// Mono raises DrawSubItem only in the details view. In the tile view it raises DrawItem,
+        /// so each item is handed to listView1_DrawSubItem as its first column, drawn on the
+        /// item's own Graphics.
+        /// </summary>
+        private void listView1_DrawItem(object sender, DrawListViewItemEventArgs e)
+        {
+            this.g = e.Graphics;
+            this.listView1_DrawSubItem(sender, new DrawListViewSubItemEventArgs(e.Graphics, e.Bounds, e.Item, e.Item.SubItems[0], e.ItemIndex, 0, null, e.State));
+        }
+
         protected override void WndProc(ref Message m)
         {
             base.WndProc(ref m);
@@ -828,10 +839,11 @@ namespace Solrevex.View
         }
 
         /// <summary>
-        /// Stops acceleration: no mode is active any more.
+        /// Stops acceleration, so no mode is active any more.
         /// </summary>
         private void KillSpeed()
         {
+            Solrevex.Tap.TapController.stopTap();
             this.controller.mode = EStartMode.未知;
         }
 
@@ -902,6 +914,7 @@ namespace Solrevex.View
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.Tile;
             this.listView1.DrawSubItem += new DrawListViewSubItemEventHandler(this.listView1_DrawSubItem);
+            this.listView1.DrawItem += new DrawListViewItemEventHandler(this.listView1_DrawItem);
             manager.ApplyResources(this.imageList1, "imageList1");
             this.imageList1.ImageSize = new Size(10, 10);
             this.button1.BackColor = System.Drawing.Color.Transparent;

@@ -30,7 +30,7 @@ namespace Solrevex.View
         public void GetServerNodeInfo(GetServerNodeInfoHander handler, byte[] data)
         {
             //记下界面线程：后台线程上发出的请求，应答也回到界面线程
-            if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+            if (SynchronizationContext.Current != null)
             {
                 this.context = SynchronizationContext.Current;
             }
