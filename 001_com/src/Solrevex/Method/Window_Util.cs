@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Solrevex.View;
 
 namespace Solrevex.Method
 {
@@ -9,9 +10,12 @@ namespace Solrevex.Method
     {
         public static void Show_Color_MessageBox(string msg)
         {
-            MessageBox.Show(msg, "Solrevex", MessageBoxButtons.OK);
+            MsgBoxForm.Show("Solrevex", msg, MsgBoxForm.MyButtons.OK);
         }
 
+        /// <summary>
+        /// 带“确定”“取消”的询问框
+        /// </summary>
         public static DialogResult Show_Color_ConfirmMessageBox(string msg)
         {
             return MessageBox.Show(msg, "Solrevex", MessageBoxButtons.OKCancel);

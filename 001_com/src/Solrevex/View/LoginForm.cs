@@ -116,6 +116,8 @@ namespace Solrevex.View
 
         private void button_Login_Click(object sender, EventArgs e)
         {
+            //注册或修改密码后输入面板已收起：登录失败时要能重新输入
+            this.loginForm.Visible = true;
             //红字：接着显示的是登录失败的原因
             this.ShowText("正在登录...", Color.Red);
             string userId = this.loginForm.textBox_UserId.Text.Trim();
