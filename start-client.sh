@@ -28,6 +28,10 @@ for i in $(seq 100); do
     (exec 3<>/dev/tcp/127.0.0.1/9800) 2>/dev/null && break
     sleep 0.1
 done
+if ! kill -0 $server 2>/dev/null; then
+    echo "the server stand-in did not start (is port 9800 in use?)" >&2
+    exit 1
+fi
 
 cd "$run"
 xvfb-run -a mono Solrevex.exe "$@"
