@@ -146,6 +146,8 @@ namespace Solrevex.View
             button.Location = new Point(x, y);
             button.Size = new Size(95, 26);
             button.Text = text;
+            //开始新的请求时收起上一次的提示
+            button.Click += delegate { this.panel_login_message.Visible = false; };
             button.Click += click;
             return button;
         }
