@@ -123,6 +123,7 @@ namespace Solrevex.View
             string userId = this.loginForm.textBox_UserId.Text.Trim();
             if (userId.Length == 0)
             {
+                //没有填手机号：先询问是否继续登录
                 LoginController.thisController.LoginWithoutNum();
                 return;
             }
