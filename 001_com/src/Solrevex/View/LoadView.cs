@@ -1,7 +1,9 @@
+using Solrevex.Controller.A_Controller;
+
 namespace Solrevex.View
 {
     /// <summary>
-    /// 登录后的加载：关闭登录窗口，打开主窗口
+    /// 加载流程：版本检查完成后留在登录窗口，登录成功后关闭登录窗口，打开主窗口
     /// </summary>
     public class LoadView
     {
@@ -17,6 +19,10 @@ namespace Solrevex.View
 
         public void DoBackground()
         {
+            if (LoginController.UserId == null)
+            {
+                return;
+            }
             loginForm.Hide();
             mainForm.Show();
         }
