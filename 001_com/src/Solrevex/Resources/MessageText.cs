@@ -30,6 +30,14 @@ namespace Solrevex.Resources
         }
 
         /// <summary>
+        /// 请先获取节点
+        /// </summary>
+        public static string MessageSelectNode
+        {
+            get { return ResourceManager.GetString("MessageSelectNode"); }
+        }
+
+        /// <summary>
         /// 移动服务器繁忙
         /// </summary>
         public static string yidongfuwuqi

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using com.jalnetix.solrevex.Client.proto;
 using Solrevex.Controller;
 using Solrevex.Controller.A_Controller;
+using Solrevex.Tap;
 using Solrevex.Util;
 using Solrevex.util;
 
@@ -16,11 +17,11 @@ namespace Solrevex.View
     public class startForm : Form
     {
         private SolrevexController controller;
-        private List<AppInfo> accelerateInfo = new List<AppInfo>();
         //区服选择框每一项对应的游戏和区服
         private List<KeyValuePair<AppInfo, AppServerInfo>> serverChoices = new List<KeyValuePair<AppInfo, AppServerInfo>>();
         public Button buttonON;//伴侣模式
         public Panel panelWelfareGiveawayInvite;//输入邀请码
+        public ListBox listBoxNode;//节点详情，选中的节点用于加速
         private Label labelAgentSequence;
         private Label labelAccleStyle;
         private Label labelMoney;
@@ -28,7 +29,6 @@ namespace Solrevex.View
         private Button buttonAccelerate;
         private Button buttonServerList;
         private Button buttonNodeDetail;
-        private ListBox listBoxNode;
         private TextBox textBoxGiftCode;
         private Button buttonGiftCode;
         private Button buttonWelfareGiveaway;
@@ -47,13 +47,11 @@ namespace Solrevex.View
         #region 加速列表
         public string AgentSequence
         {
-            get { return this.labelAgentSequence.Text; }
             set { this.labelAgentSequence.Text = value; }
         }
 
         public string AccleStyleLable
         {
-            get { return this.labelAccleStyle.Text; }
             set { this.labelAccleStyle.Text = value; }
         }
 
@@ -62,10 +60,8 @@ namespace Solrevex.View
         /// </summary>
         public List<AppInfo> AccelerateInfo
         {
-            get { return this.accelerateInfo; }
             set
             {
-                this.accelerateInfo = value;
                 this.serverChoices.Clear();
                 this.comboBoxServer.Items.Clear();
                 foreach (AppInfo app in value)
@@ -194,6 +190,13 @@ namespace Solrevex.View
 
         private void buttonAccelerate_Click(object sender, EventArgs e)
         {
+            //加速中再点一次停止加速
+            if (this.controller.mode != EStartMode.未知)
+            {
+                TapController.stopTap();
+                this.controller.mode = EStartMode.未知;
+                return;
+            }
             StartViewController.thisController.UseAccelerateReq();
         }
 
@@ -233,9 +236,10 @@ namespace Solrevex.View
         }
         #endregion
 
-        private Button NewButton(string text, int x, int y, EventHandler click)
+        private Button NewButton(string name, string text, int x, int y, EventHandler click)
         {
             Button button = new Button();
+            button.Name = name;
             button.Location = new Point(x, y);
             button.Size = new Size(95, 26);
             button.Text = text;
@@ -243,9 +247,10 @@ namespace Solrevex.View
             return button;
         }
 
-        private Label NewLabel(int x, int y)
+        private Label NewLabel(string name, int x, int y)
         {
             Label label = new Label();
+            label.Name = name;
             label.Location = new Point(x, y);
             label.Size = new Size(190, 20);
             return label;
@@ -253,36 +258,41 @@ namespace Solrevex.View
 
         private void InitializeComponent()
         {
-            this.labelAgentSequence = this.NewLabel(10, 10);
-            this.labelAccleStyle = this.NewLabel(210, 10);
+            this.labelAgentSequence = this.NewLabel("labelAgentSequence", 10, 10);
+            this.labelAccleStyle = this.NewLabel("labelAccleStyle", 210, 10);
             this.comboBoxServer = new ComboBox();
+            this.comboBoxServer.Name = "comboBoxServer";
             this.comboBoxServer.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxServer.Location = new Point(10, 35);
             this.comboBoxServer.Size = new Size(290, 24);
             this.comboBoxServer.SelectedIndexChanged += new EventHandler(this.comboBoxServer_SelectedIndexChanged);
-            this.buttonAccelerate = this.NewButton("开始加速", 310, 35, new EventHandler(this.buttonAccelerate_Click));
-            this.buttonServerList = this.NewButton("节点列表", 10, 70, new EventHandler(this.buttonServerList_Click));
-            this.buttonNodeDetail = this.NewButton("节点详情", 110, 70, new EventHandler(this.buttonNodeDetail_Click));
-            this.buttonQQLogin = this.NewButton("QQ登录", 210, 70, new EventHandler(this.buttonQQLogin_Click));
-            this.buttonEmail = this.NewButton("邮件", 310, 70, new EventHandler(this.buttonEmail_Click));
+            this.buttonAccelerate = this.NewButton("buttonAccelerate", "加速/停止", 310, 35, new EventHandler(this.buttonAccelerate_Click));
+            this.buttonServerList = this.NewButton("buttonServerList", "节点列表", 10, 70, new EventHandler(this.buttonServerList_Click));
+            this.buttonNodeDetail = this.NewButton("buttonNodeDetail", "节点详情", 110, 70, new EventHandler(this.buttonNodeDetail_Click));
+            this.buttonQQLogin = this.NewButton("buttonQQLogin", "QQ登录", 210, 70, new EventHandler(this.buttonQQLogin_Click));
+            this.buttonEmail = this.NewButton("buttonEmail", "邮件", 310, 70, new EventHandler(this.buttonEmail_Click));
             this.listBoxNode = new ListBox();
+            this.listBoxNode.Name = "listBoxNode";
             this.listBoxNode.Location = new Point(10, 105);
             this.listBoxNode.Size = new Size(190, 140);
-            this.labelMoney = this.NewLabel(210, 105);
-            this.buttonON = this.NewButton("伴侣模式", 210, 130, null);
+            this.labelMoney = this.NewLabel("labelMoney", 210, 105);
+            this.buttonON = this.NewButton("buttonON", "伴侣模式", 210, 130, null);
             this.buttonON.Enabled = false;
-            this.buttonAdvert = this.NewButton("广告", 310, 130, null);
-            this.buttonWelfareGiveaway = this.NewButton("福利赠送", 210, 165, new EventHandler(this.buttonWelfareGiveaway_Click));
+            this.buttonAdvert = this.NewButton("buttonAdvert", "广告", 310, 130, null);
+            this.buttonWelfareGiveaway = this.NewButton("buttonWelfareGiveaway", "福利赠送", 210, 165, new EventHandler(this.buttonWelfareGiveaway_Click));
             this.buttonWelfareGiveaway.Visible = false;
             this.textBoxGiftCode = new TextBox();
+            this.textBoxGiftCode.Name = "textBoxGiftCode";
             this.textBoxGiftCode.Location = new Point(10, 255);
             this.textBoxGiftCode.Size = new Size(290, 24);
-            this.buttonGiftCode = this.NewButton("兑换礼包码", 310, 255, new EventHandler(this.buttonGiftCode_Click));
+            this.buttonGiftCode = this.NewButton("buttonGiftCode", "兑换礼包码", 310, 255, new EventHandler(this.buttonGiftCode_Click));
             this.textBoxInviteCode = new TextBox();
+            this.textBoxInviteCode.Name = "textBoxInviteCode";
             this.textBoxInviteCode.Location = new Point(0, 0);
             this.textBoxInviteCode.Size = new Size(290, 24);
-            this.buttonInviteCode = this.NewButton("填写邀请码", 300, 0, new EventHandler(this.buttonInviteCode_Click));
+            this.buttonInviteCode = this.NewButton("buttonInviteCode", "填写邀请码", 300, 0, new EventHandler(this.buttonInviteCode_Click));
             this.panelWelfareGiveawayInvite = new Panel();
+            this.panelWelfareGiveawayInvite.Name = "panelWelfareGiveawayInvite";
             this.panelWelfareGiveawayInvite.Location = new Point(10, 290);
             this.panelWelfareGiveawayInvite.Size = new Size(395, 30);
             this.panelWelfareGiveawayInvite.Controls.Add(this.textBoxInviteCode);

@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using com.jalnetix.solrevex.Client;
 using com.jalnetix.solrevex.Client.proto;
 using Solrevex.View;
 namespace Solrevex.Controller.A_Controller{
@@ -45,6 +49,17 @@ namespace Solrevex.Controller.A_Controller{
 		#endregion
 
 		int isshow;//伴侣模式道具数量
+
+		#region 广告
+		/// <summary>
+		/// 广告取自配置：AdvertImage 为程序目录下的图片文件，AdvertUrlPath 为对应的链接，都用 | 分隔
+		/// </summary>
+		static StartViewController() {
+			AdvertImage = ClientConfig.GetItem("AdvertImage").Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries)
+				.Select(file => Image.FromFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file))).ToArray();
+			AdvertUrlPath = ClientConfig.GetItem("AdvertUrlPath").Split('|');
+		}
+		#endregion
 
 		#region 检测当前游戏的加速地址
 		/// <summary>

@@ -16,6 +16,7 @@ using System.Management;
 using LitJson;
 using Solrevex.Controller;
 using Solrevex.Controller.A_Controller;
+using Solrevex.Tap;
 namespace Solrevex.Controller.A_Controller{
 	public partial class StartViewController {
 		public static StartViewController thisController;
@@ -393,6 +394,18 @@ namespace Solrevex.Controller.A_Controller{
 				QQServerIP = resp.Ip;
 				CurAppServerInfo.Port = resp.Port;
 				CurAppServerInfo.ZoneIndex = resp.ZoneIndex;
+				//开始加速：经节点详情里选中的节点，没有选中时用第一个
+				if (CurNoteInfos == null || CurNoteInfos.Count == 0) {
+					UiUtil.GetInstance().ShowPrompt(Resources.MessageText.MessageSelectNode);
+					return;
+				}
+				TapController.curNoteInfo = CurNoteInfos[Math.Max(view.listBoxNode.SelectedIndex, 0)];
+				Config.ip = resp.Ip;
+				Config.nodeId = gameId;
+				TapController.tapSetup();
+				TapController.startOpenVPN();
+				TapController.supplyRouteTimer();
+				controller.mode = Config.route[0].status ? EStartMode.强力加速 : EStartMode.标准加速;
 			} else {
 				UiUtil.GetInstance().ShowPrompt(resp.FailureMsg);
 			}
@@ -749,10 +762,6 @@ namespace Solrevex.Controller.A_Controller{
         public static string[] AdvertUrlPath;
         public void ShowAdvert(Object sender, EventArgs e)
         {
-            if (AdvertImage == null)
-            {
-                return;
-            }
             for (int i = 0; i < AdvertImage.Length; i++)
             {
                 ShowAdvertForm advertForm = new ShowAdvertForm();
