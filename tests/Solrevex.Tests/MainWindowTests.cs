@@ -88,6 +88,7 @@ namespace Solrevex.Tests
                     servers.SelectedIndex = 0;
                     Assert.Equal("1", Start.ServerID);
                     Assert.Equal("pc", Start.QQType);
+                    Assert.Equal(1, Start.gameId);
                 });
                 Assert.Empty(h.UiErrors);
             }
@@ -159,6 +160,33 @@ namespace Solrevex.Tests
         }
 
         [Fact]
+        public void GameTimerOfTheXMBuildAsksForThePcAppListWithTheChannelFromServerId()
+        {
+            using (Process game = StartGame())
+            using (ClientHarness h = new ClientHarness(Data()))
+            {
+                try
+                {
+                    ClientConfig.IsXM = true;
+                    Login(h);
+                    h.Invoke(() => Start.ServerID = "12");
+                    h.WaitForLine("request 2009 GetPcAppInfoListReq user " + User);
+                    h.Invoke(() =>
+                    {
+                        // "12" is 49, 50; shifted by 128: 177, 178
+                        Assert.Equal(Convert.ToBase64String(new byte[] { 177, 178 }), Start.Channel);
+                        Assert.Equal(PackageProto.APPID, Start.gameId);
+                    });
+                }
+                finally
+                {
+                    ClientConfig.IsXM = false;
+                    game.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void AccelerationTakesTheServersAddressOrShowsTheRefusal()
         {
             using (ClientHarness h = new ClientHarness(Data()))
@@ -166,6 +194,7 @@ namespace Solrevex.Tests
                 Login(h);
                 Click(h, "buttonAccelerate");
                 AssertPrompt(h, "请先选择区服");
+                Assert.False(h.Invoke(() => Loading.GetInstance().Visible));
                 h.Invoke(() => Start.GetServerNodeInfoReq(1, 99, r => { throw new InvalidOperationException("callback on failure"); }));
                 AssertPrompt(h, "区服不存在");
                 h.Invoke(() => Start.GetServerNodeInfoReq(1, 1, null));

@@ -80,6 +80,7 @@ namespace Solrevex.View
             KeyValuePair<AppInfo, AppServerInfo> choice = this.serverChoices[this.comboBoxServer.SelectedIndex];
             StartViewController.thisController.ServerID = choice.Value.serverId.ToString();
             StartViewController.thisController.QQType = choice.Key.type;
+            StartViewController.thisController.gameId = choice.Key.appId;
         }
         #endregion
 

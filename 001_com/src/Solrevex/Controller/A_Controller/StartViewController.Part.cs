@@ -63,13 +63,11 @@ namespace Solrevex.Controller.A_Controller{
 
 		#region 检测当前游戏的加速地址
 		/// <summary>
-		/// 当前区服的地址与正在加速的地址不同时请求加速，相同时加速已生效
+		/// 当前区服的地址与正在加速的地址不同时请求加速
 		/// </summary>
 		public void CheckCurAppStatusForIP() {
 			if (CurAppServerInfo.Ip != QQServerIP) {
 				UseAccelerateReq();
-			} else {
-				Loading.GetInstance().HideLoading();
 			}
 		}
 		#endregion

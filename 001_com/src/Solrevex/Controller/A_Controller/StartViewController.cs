@@ -384,6 +384,7 @@ namespace Solrevex.Controller.A_Controller{
 							});
 		}
 		private void UseAccelerateResp(UseAccelerateResp resp) {
+			Loading.GetInstance().HideLoading();
 			if (resp.resultCode == 0) {
 				// CurAppServerInfo must already be set by GetServerNodeInfoResp; it starts as null
 				// in the constructor.
