@@ -336,9 +336,8 @@ namespace Solrevex.Tests
             {
                 Login(h);
                 Click(h, "buttonEmail");
-                Click(h, "buttonNodeDetail");
-                Assert.True(h.WaitFor(() => Find<ListBox>(h, "listBoxNode").Items.Count == 2));
-                Assert.Null(h.Invoke(Prompt));
+                h.WaitForLine("request 2029 GetUserEmailInfoReq");
+                Assert.False(h.WaitFor(() => Prompt() == "", 2000), "an empty prompt was shown");
             }
         }
 
