@@ -6,13 +6,17 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
 using com.jalnetix.solrevex.Client.proto;
 using Newtonsoft.Json.Linq;
 using psTools;
 using Solrevex.Controller;
+using Solrevex.Controller.A_Controller;
+using Solrevex.Method;
 using Solrevex.Tap;
 using Solrevex.Util;
+using Solrevex.View;
 using Xunit;
 
 namespace Solrevex.Tests
@@ -24,6 +28,7 @@ namespace Solrevex.Tests
     public class AccelerationTests : IDisposable
     {
         static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
+        const string User = "13800000009";
         const string Routes = "{ \"1\": [ { \"Gateway\": \"127.0.9.0\", \"Mask\": \"255.255.255.0\", \"Metric\": 1 }, { \"Gateway\": \"bad\", \"Mask\": \"255.0.0.0\", \"Metric\": 2 } ] }";
 
         readonly string oldDir = Environment.CurrentDirectory;
@@ -53,16 +58,21 @@ namespace Solrevex.Tests
 
         public void Dispose()
         {
+            if (TapController.isProcStarted())
+            {
+                TapController.stopTap();
+            }
             Environment.CurrentDirectory = oldDir;
         }
 
         /// <summary>
-        /// The server stand-in's data with a route list for game 1 that also holds an address that is not one
+        /// The server stand-in's data with an account and a route list for game 1 that also holds an address that is not one
         /// </summary>
         static string RoutesData()
         {
             JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json")));
             data["routes"] = JObject.Parse(Routes);
+            data["accounts"] = JArray.Parse("[ { \"userId\": \"" + User + "\", \"pwd\": \"" + Encrypt_Util.GetMd5("secret1") + "\" } ]");
             return ClientHarness.WriteData(data.ToString());
         }
 
@@ -72,24 +82,49 @@ namespace Solrevex.Tests
         }
 
         [Fact]
-        public void RoutesFromTheServerAreAddedAndOnlyTheseDeleted()
+        public void AccelerationFromTheMainWindowAddsTheServersRoutesAndStopDeletesOnlyThese()
         {
             using (ClientHarness h = new ClientHarness(RoutesData()))
             {
-                h.Invoke(() => TapController.addRoute(Config.nodeId));
+                h.Invoke(() => LoginController.thisController.LoginReq((int)ViewEnum.LoginType.LOGIN_TYPE_STANDARD_INT, User, Encrypt_Util.GetMd5("secret1")));
+                Assert.True(h.WaitFor(() => h.Controller.mainForm.Visible && Find<ComboBox>(h, "comboBoxServer").Items.Count > 0), "not logged in");
+                // the user chooses the area; its node info (as the game timer asks for it), the node details, then the acceleration button
+                h.Invoke(() => Find<ComboBox>(h, "comboBoxServer").SelectedIndex = 0);
+                h.Invoke(() => StartViewController.thisController.GetServerNodeInfoReq(1, 1, null));
+                Click(h, "buttonNodeDetail");
+                Assert.True(h.WaitFor(() => StartViewController.thisController.CurAppServerInfo != null && StartViewController.CurNoteInfos.Count > 0));
+                Click(h, "buttonAccelerate");
                 Assert.True(h.WaitFor(() => Log().Any(l => l.StartsWith("route "))), "no route command");
+                Assert.Equal(EStartMode.标准加速, h.Invoke(() => h.Controller.mode));
+                Assert.True(h.Controller.aop.isDaemonStarted());
+                Assert.Contains("clash.exe -f config.yaml -config-prefix config -ext-ctl 9099 -ext-ctl-path /" + Config.routeName, Log());
+                // the server's route list, through the first node's address; the address that is none is skipped
                 string add = Assert.Single(Log().Where(l => l.StartsWith("route ")));
                 Assert.StartsWith("route add 127.0.9.0 MASK 255.255.255.0 127.0.8.2 metric 1 if ", add);
 
                 File.Delete(log);
-                TapController.delRoute();
-                // the gateway that was never added is not deleted; then the node's own addresses
-                Assert.Equal(new[] { "route delete 127.0.9.0", "route delete 127.0.1.1", "route delete 127.0.8.2" }, Log());
+                Click(h, "buttonAccelerate");
+                Assert.Equal(EStartMode.未知, h.Invoke(() => h.Controller.mode));
+                Assert.False(h.Controller.aop.isDaemonStarted());
+                // only the route that was added is deleted, then the node's own addresses
+                Assert.Equal(new[] { "route delete 127.0.9.0", "route delete 127.0.1.1", "route delete 127.0.8.2" }, Log().Where(l => l.StartsWith("route ")));
+                Assert.Contains("devcon_x64.exe disable TAPWindows6", Log());
+                Assert.Empty(h.UiErrors);
             }
         }
 
+        static T Find<T>(ClientHarness h, string name) where T : Control
+        {
+            return (T)h.Controller.mainForm.Controls.Find(name, true).Single();
+        }
+
+        static void Click(ClientHarness h, string button)
+        {
+            h.Invoke(() => Find<Button>(h, button).PerformClick());
+        }
+
         [Fact]
-        public void StartOpenVPNStartsClashByDefaultAndOpenVpnOnceChosen()
+        public void StartOpenVPNStartsClashByDefaultAndOpenVpnOnceOvServerSaveChoseIt()
         {
             using (ClientHarness h = new ClientHarness(RoutesData()))
             {
@@ -97,12 +132,11 @@ namespace Solrevex.Tests
                 // no mode file: the standard mode, clash with its files
                 h.Invoke(() => TapController.startOpenVPN());
                 Assert.True(aop.isDaemonStarted());
-                Assert.Contains("clash.exe -f config.yaml -config-prefix config -ext-ctl 9099 -ext-ctl-path /" + Config.routeName, Log());
+                Assert.Contains(Log(), l => l.StartsWith("clash.exe "));
                 Assert.Equal("127.0.0.2\r\n", File.ReadAllText("openvpn/server.txt"));
                 Assert.True(h.WaitFor(() => Log().Any(l => l.StartsWith("route add 127.0.9.0 "))));
                 h.Invoke(() => TapController.stopTap());
                 Assert.False(aop.isDaemonStarted());
-                Assert.Contains("route delete 127.0.9.0", Log());
 
                 // the route list says OpenVPN: ovServerSave keeps that choice in the mode file, which the next start reads
                 Config.route[0].type = "openvpn";
