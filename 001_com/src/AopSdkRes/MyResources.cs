@@ -4,7 +4,7 @@ namespace AopSdkRes
 {
     /// <summary>
     /// 随程序带的加速文件。第三方程序与驱动（OpenVPN、devcon、tapinstall、TAP-Windows 驱动、routeadd、netseta、netSetTools）
-    /// 不能随源码提供，这里是同名的占位内容（驱动压缩包是空的 zip）；运行时由 stubs/WinTools 中的同名替身程序代替它们。
+    /// 不能随源码提供，这里是同名的占位内容（驱动压缩包是空的 zip）；运行时由 stubs/WindowsPrograms 中的同名替身程序代替它们。
     /// .bat 与 .ovpn 是最简单的可用内容。
     /// </summary>
     public static class MyResources

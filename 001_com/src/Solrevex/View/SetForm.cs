@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Solrevex.View
 {
     /// <summary>
-    /// 设置对话框（广告链接 "http://set/" 打开它）。第一版代码没有说明有哪些设置项，所以只有一个确定按钮
+    /// 设置对话框（广告链接 "http://set/" 打开它）。
     /// </summary>
     public class SetForm : Form
     {
