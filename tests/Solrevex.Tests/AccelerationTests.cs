@@ -4,11 +4,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using com.jalnetix.solrevex.Client.proto;
+using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using psTools;
 using Solrevex.Controller;
@@ -108,7 +110,7 @@ namespace Solrevex.Tests
                 Assert.False(h.Controller.aop.isDaemonStarted());
                 // only the route that was added is deleted, then the node's own addresses
                 Assert.Equal(new[] { "route delete 127.0.9.0", "route delete 127.0.1.1", "route delete 127.0.8.2" }, Log().Where(l => l.StartsWith("route ")));
-                Assert.Contains("devcon_x64.exe disable TAPWindows6", Log());
+                Assert.Contains("devcon_x64.exe disable tap0901", Log());
                 Assert.Empty(h.UiErrors);
             }
         }
@@ -133,6 +135,7 @@ namespace Solrevex.Tests
                 h.Invoke(() => TapController.startOpenVPN());
                 Assert.True(aop.isDaemonStarted());
                 Assert.Contains(Log(), l => l.StartsWith("clash.exe "));
+                Assert.True(h.WaitFor(() => Log().Contains("clash.exe running")), "clash blocked on its output");
                 Assert.Equal("127.0.0.2\r\n", File.ReadAllText("openvpn/server.txt"));
                 Assert.True(h.WaitFor(() => Log().Any(l => l.StartsWith("route add 127.0.9.0 "))));
                 h.Invoke(() => TapController.stopTap());
@@ -151,6 +154,57 @@ namespace Solrevex.Tests
                 Assert.DoesNotContain(Log(), l => l.StartsWith("clash.exe"));
                 h.Invoke(() => TapController.stopTap());
                 Assert.False(aop.isDaemonStarted());
+            }
+        }
+
+        [Fact]
+        public void StartOpenVPNThreedKeepsTheStartedProxyRunning()
+        {
+            using (ClientHarness h = new ClientHarness(RoutesData()))
+            {
+                h.Invoke(() => TapController.startOpenVPN_threed());
+                Assert.True(h.WaitFor(() => Log().Contains("clash.exe running")), "clash did not start or blocked on its output");
+                Assert.True(h.WaitFor(() => Log().Any(l => l.StartsWith("route add 127.0.9.0 "))));
+                System.Threading.Thread.Sleep(500);
+                // the start task has ended: acceleration goes on
+                Assert.True(TapController.isProcStarted());
+                Assert.DoesNotContain("devcon_x64.exe disable tap0901", Log());
+            }
+        }
+
+        [Fact]
+        public void IsDnsDHCPReadsTheStaticDnsServersOfTheAdapters()
+        {
+            // the adapters that isDnsDHCP reads, with static DNS servers as Windows keeps them in the registry
+            string[] keys = NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.NetworkInterfaceType == NetworkInterfaceType.Ethernet && n.OperationalStatus == OperationalStatus.Up)
+                .Select(n => @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces\" + n.Id).ToArray();
+            Assert.NotEmpty(keys);
+            Action<string> nameServer = value =>
+            {
+                foreach (string key in keys)
+                {
+                    RegistryKey rk = Registry.LocalMachine.CreateSubKey(key);
+                    rk.SetValue("EnableDHCP", "0");
+                    rk.SetValue("NameServer", value);
+                }
+            };
+            TapController.netName = "solrevex";
+            try
+            {
+                nameServer("114.114.114.114,8.8.8.8");
+                TapController.isDnsDHCP();
+                Assert.Equal(new[] { IPAddress.Parse("114.114.114.114"), IPAddress.Parse("8.8.8.8") }, new[] { TapController._DNS1, TapController._DNS2 });
+                nameServer("8.8.8.8");
+                TapController.isDnsDHCP();
+                Assert.Equal(new[] { IPAddress.Parse("8.8.8.8"), new IPAddress(0) }, new[] { TapController._DNS1, TapController._DNS2 });
+            }
+            finally
+            {
+                foreach (string key in keys)
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree(key, false);
+                }
             }
         }
 

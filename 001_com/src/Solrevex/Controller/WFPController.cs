@@ -53,10 +53,8 @@ namespace Solrevex.Controller
             {
                 return false;
             }
-            // The native result is discarded, so true only means the arguments passed the checks
-            // above, not that the proxy started.
-            SetProxy(true, ProxyExe.ToString(), ProxyIP.ToString(), Proxyport, UserName.ToString(), PassWord.ToString(), "");
-            return true;
+            // The native result tells whether the proxy started.
+            return SetProxy(true, ProxyExe.ToString(), ProxyIP.ToString(), Proxyport, UserName.ToString(), PassWord.ToString(), "");
         }
         //停止代理
         public static void stopProxy()

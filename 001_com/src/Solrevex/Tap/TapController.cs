@@ -231,7 +231,7 @@ namespace Solrevex.Tap
                     cmd = ".\\openvpn\\devcon_x86.exe";
 
                 System.Diagnostics.Process p = new System.Diagnostics.Process();
-                ProcessStartInfo start = new ProcessStartInfo(cmd, "disable TAPWindows6");
+                ProcessStartInfo start = new ProcessStartInfo(cmd, "disable tap0901");
                 start.RedirectStandardInput = true; // 重定向标准输入
                 start.RedirectStandardOutput = true;// 重定向标准输出
                 start.UseShellExecute = false;       // 不使用系统外壳程序启动
@@ -268,7 +268,7 @@ namespace Solrevex.Tap
                     cmd = ".\\openvpn\\devcon_x86.exe";
 
                 System.Diagnostics.Process p1 = new System.Diagnostics.Process();
-                ProcessStartInfo start1 = new ProcessStartInfo(cmd, "disable TAPWindows6");
+                ProcessStartInfo start1 = new ProcessStartInfo(cmd, "disable tap0901");
                 start1.RedirectStandardInput = true; // 重定向标准输入
                 start1.RedirectStandardOutput = true;// 重定向标准输出
                 start1.UseShellExecute = false;       // 不使用系统外壳程序启动
@@ -305,7 +305,7 @@ namespace Solrevex.Tap
                         cmd = ".\\openvpn\\devcon_x86.exe";
 
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
-                    ProcessStartInfo start = new ProcessStartInfo(cmd, "disable TAPWindows6");
+                    ProcessStartInfo start = new ProcessStartInfo(cmd, "disable tap0901");
                     start.RedirectStandardInput = true; // 重定向标准输入
                     start.RedirectStandardOutput = true;// 重定向标准输出
                     start.UseShellExecute = false;       // 不使用系统外壳程序启动
@@ -342,7 +342,7 @@ namespace Solrevex.Tap
                         cmd = ".\\openvpn\\devcon_x86.exe";
 
                     System.Diagnostics.Process p1 = new System.Diagnostics.Process();
-                    ProcessStartInfo start1 = new ProcessStartInfo(cmd, "disable TAPWindows6");
+                    ProcessStartInfo start1 = new ProcessStartInfo(cmd, "disable tap0901");
                     start1.RedirectStandardInput = true; // 重定向标准输入
                     start1.RedirectStandardOutput = true;// 重定向标准输出
                     start1.UseShellExecute = false;       // 不使用系统外壳程序启动
@@ -484,6 +484,7 @@ namespace Solrevex.Tap
 
             TextReader sr = new StreamReader("output.txt");
             String text = sr.ReadToEnd();
+            sr.Close();
             string[] buff = Regex.Split(text, " OpenVPN ", RegexOptions.IgnoreCase);
             for (int i = buff.Length - 1; i >= 0; i--)
             {
@@ -601,15 +602,20 @@ namespace Solrevex.Tap
                         TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\clash.bat");
                     }
 
-                    //开启需要的进程
+                    //开启需要的进程，读走它的输出，免得管道写满后进程阻塞
                     if (Config.route[0].status) OpenProc.Start();
                     else ProxyProc.Start();
+                    (Config.route[0].status ? OpenProc : ProxyProc).BeginOutputReadLine();
+                    (Config.route[0].status ? OpenProc : ProxyProc).BeginErrorReadLine();
 
 
                 }
                 catch (Exception ex)
-                { }
-            })).ContinueWith(t => { stopTap(); });
+                {
+                    errorCode = "1005";
+                    throw;
+                }
+            })).ContinueWith(t => { stopTap(); }, System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -712,10 +718,12 @@ namespace Solrevex.Tap
                 TenSysSuperModule.DNSHelper.ExecCmd(@".\openvpn\clash.bat");
             }
 
-            //开启需要的进程
+            //开启需要的进程，读走它的输出，免得管道写满后进程阻塞
 
             if (Config.route[0].status) OpenProc.Start();
             else ProxyProc.Start();
+            (Config.route[0].status ? OpenProc : ProxyProc).BeginOutputReadLine();
+            (Config.route[0].status ? OpenProc : ProxyProc).BeginErrorReadLine();
 
 
             netChange(NetInterfaceSpeedType.TCP);
@@ -791,10 +799,9 @@ namespace Solrevex.Tap
                             {
                                 string _dns = rk.GetValue("NameServer").ToString();
 
-                                int _len = _dns.Length;
-                                int _len1 = _len / 2;
-                                _DNS1 = IPAddress.Parse(_dns.Substring(0, _len1));
-                                _DNS2 = IPAddress.Parse(_dns.Substring(_len1 + 1, _len - _len1 - 1));
+                                string[] _dnsList = _dns.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);//以逗号或空格分隔
+                                _DNS1 = IPAddress.Parse(_dnsList[0]);
+                                _DNS2 = _dnsList.Length > 1 ? IPAddress.Parse(_dnsList[1]) : new IPAddress(0);
                             }
                         }
                         catch
@@ -862,6 +869,7 @@ namespace Solrevex.Tap
             FileStream fs = File.Open(@".\openvpn\routeGameNames.xml", FileMode.Open, FileAccess.Read, FileShare.Read);
             TextReader TextStream = new StreamReader(fs);
             String text = TextStream.ReadToEnd();
+            TextStream.Close();
 
             RouteVpnXmlList list = (RouteVpnXmlList)XmlHelper.XmlDeserializeFromString(text, typeof(RouteVpnXmlList));
 
@@ -1224,12 +1232,12 @@ namespace Solrevex.Tap
                 p.StartInfo.UseShellExecute = false;
                 p.Start();
 
-                p.StandardInput.WriteLine("netsh winhttp show proxy > output.txt");
+                p.StandardInput.WriteLine("netsh winhttp show proxy");
                 p.StandardInput.WriteLine("exit");
 
                 p.WaitForExit();
 
-                TextReader sr = new StreamReader("output.txt");
+                TextReader sr = p.StandardOutput;
                 String text = sr.ReadToEnd();
 
                 if (text.Contains("本地"))
@@ -1244,7 +1252,7 @@ namespace Solrevex.Tap
             }
             catch (Exception ex)
             { }
-            return true;
+            return false;
         }
     }
 }

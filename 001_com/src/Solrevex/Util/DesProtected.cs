@@ -1,58 +1,31 @@
 using System;
-using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
 namespace Solrevex.Util
 {
     /// <summary>
-    /// DES 加密解密：密钥与向量取自 key 的 MD5
+    /// 加密解密：用当前 Windows 用户的数据保护 (DPAPI) 加密，只有同一用户能解开；key 为附加熵
     /// </summary>
     public class DesProtected
     {
-        private readonly byte[] key = new byte[8];
-        private readonly byte[] iv = new byte[8];
+        private readonly byte[] entropy;
 
         public DesProtected(string key)
         {
-            using (MD5 md5 = MD5.Create())
-            {
-                byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(key));
-                Array.Copy(hash, 0, this.key, 0, 8);
-                Array.Copy(hash, 8, this.iv, 0, 8);
-            }
+            entropy = Encoding.UTF8.GetBytes(key);
         }
 
         //加密，结果为 Base64
         public string Encrpytion(string plain)
         {
-            byte[] data = Encoding.UTF8.GetBytes(plain);
-            using (DES des = DES.Create())
-            {
-                return Convert.ToBase64String(Transform(des.CreateEncryptor(key, iv), data));
-            }
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(plain), entropy, DataProtectionScope.CurrentUser));
         }
 
         //解密
         public string Decrypt(string cipher)
         {
-            byte[] data = Convert.FromBase64String(cipher);
-            using (DES des = DES.Create())
-            {
-                return Encoding.UTF8.GetString(Transform(des.CreateDecryptor(key, iv), data));
-            }
-        }
-
-        private static byte[] Transform(ICryptoTransform transform, byte[] data)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            {
-                using (CryptoStream cs = new CryptoStream(ms, transform, CryptoStreamMode.Write))
-                {
-                    cs.Write(data, 0, data.Length);
-                }
-                return ms.ToArray();
-            }
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(cipher), entropy, DataProtectionScope.CurrentUser));
         }
     }
 }
