@@ -176,7 +176,7 @@ namespace Solrevex.Tests
                 Fill(h, Forbidden, "secret1");
                 Click(h, "登录");
                 Assert.Equal("此账号被禁止登录", CloseBox(h));
-                Assert.True(ShowsMessage(h, "密码错误"));
+                Assert.False(h.WaitFor(() => Form(h).panel_login_message.Text == "密码错误", 1000), "the password was not wrong");
                 Assert.False(h.Invoke(() => h.Controller.mainForm.Visible));
             }
         }

@@ -171,6 +171,8 @@ namespace Solrevex.Tests
                     Login(h);
                     h.Invoke(() => Start.ServerID = "12");
                     h.WaitForLine("request 2009 GetPcAppInfoListReq user " + User);
+                    // then the node info of the selected server
+                    h.WaitForLine("request 2011 GetServerNodeInfoReq user " + User);
                     h.Invoke(() =>
                     {
                         // "12" is 49, 50; shifted by 128: 177, 178
@@ -404,7 +406,8 @@ namespace Solrevex.Tests
             using (ClientHarness h = new ClientHarness(Data()))
             {
                 Login(h);
-                h.Invoke(() => h.Controller.mainForm.CloseFormNow());
+                // 退出程序 on the UI thread
+                h.Invoke(() => LoginController.thisController.exitApp());
                 Assert.True(h.WaitFor(() => !h.Running), "the program kept running");
             }
         }

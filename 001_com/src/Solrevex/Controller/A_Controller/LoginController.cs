@@ -141,6 +141,7 @@ namespace Solrevex.Controller.A_Controller
             if (ret == -0xa)//此账号被禁止登录    
             {
                 Window_Util.Show_Color_MessageBox("此账号被禁止登录");
+                return;
             }
 
 
@@ -574,7 +575,7 @@ namespace Solrevex.Controller.A_Controller
             }
             else
             {
-                this.controller.loadView.mainForm.Hide();
+                this.controller.loadView.mainForm.CloseFormNow();
             }
         }
         #endregion

@@ -108,7 +108,7 @@ namespace Solrevex.Controller.A_Controller{
                                         SetStateLevel(QQServerIP);
                                         SetStateLevel(ServerID);
                                         // In the IsXM build the app list is loaded first, and
-                                        // GetListAppInfoResp requests the node info afterwards.
+                                        // GetPcAppInfoListResp requests the node info afterwards.
                                         if (!ClientConfig.IsXM)
                                         {
                                             GetServerNodeInfoReq(PackageProto.APPID, Int32.Parse(ServerID), delegateGetServerNodeInfoResp);
@@ -181,7 +181,10 @@ namespace Solrevex.Controller.A_Controller{
 
 				mStream.Write(this.VerifyCode, 0, VerifyCode.Length);
 
-				bitmap = new Bitmap(mStream);
+				//复制一份，流关闭后图片仍可用
+				using (Bitmap image = new Bitmap(mStream)) {
+					bitmap = new Bitmap(image);
+				}
 			}
 			return bitmap;
 		}
@@ -282,7 +285,11 @@ namespace Solrevex.Controller.A_Controller{
                 view.AgentSequence = resp.AgentSequence;
                 view.AccelerateInfo = resp.Appinfo;
                 view.AccleStyleLable = resp.WeitoutilReserve;
-
+                // The IsXM timer asks for this list first; the node info of the selected server follows.
+                if (ServerID != "")
+                {
+                    GetServerNodeInfoReq(PackageProto.APPID, int.Parse(ServerID), delegateGetServerNodeInfoResp);
+                }
             }
             else
             {

@@ -2,14 +2,14 @@ namespace com.jalnetix.solrevex.Client.proto {
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GetServerStateInfoResp")]
   public class GetServerStateInfoResp : global::ProtoBuf.IExtensible {
     /// <summary>
-    /// Only field is optional, so an empty payload deserializes with serverInfo left null.
+    /// Only field is optional, so an empty payload deserializes with serverInfo left at its default "".
     /// </summary>
     public GetServerStateInfoResp() {}
     
-    private string _serverInfo;
+    private string _serverInfo = "";
     /// <summary>
-    /// DefaultValue("") means an empty string is not written, yet the backing field starts null, so
-    /// a value that round-trips as empty can come back as null.
+    /// DefaultValue("") means an empty string is not written; the backing field starts as "", so
+    /// it comes back as "".
     /// </summary>
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"serverInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue("")]
