@@ -163,7 +163,10 @@ namespace AutoUpdate
             String Version = ReadXml(System.Windows.Forms.Application.StartupPath + @"\update.xml", "AutoUpdater/UdpateInfo/Version", "Num");
             NewVersion = ReadXml(System.Windows.Forms.Application.StartupPath + @"\temp\update.xml", "AutoUpdater/UdpateInfo/Version", "Num");
             
-            if (String.Compare(Version,NewVersion) >= 0)
+            System.Version oldNum, newNum;
+            //两个版本号都能解析时按版本比较(1.10 高于 1.9).
+            bool isNum = System.Version.TryParse(Version, out oldNum) & System.Version.TryParse(NewVersion, out newNum);
+            if (isNum ? oldNum >= newNum : String.Compare(Version,NewVersion) >= 0)
             { 
                 Environment.Exit(0);
             }
@@ -458,6 +461,7 @@ namespace AutoUpdate
                 File.Copy(System.Windows.Forms.Application.StartupPath + @"\update_Backup.xml", System.Windows.Forms.Application.StartupPath + @"\update.xml");
                 File.Delete(System.Windows.Forms.Application.StartupPath + @"\update_Backup.xml");
                 MessageBox.Show(e.Message + e.StackTrace);
+                Environment.Exit(0);
             }
         }
 

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
@@ -10,7 +11,8 @@ namespace Solrevex.Tests
 {
     /// <summary>
     /// AutoUpdate.exe run as a child process under Mono, in a fresh folder, against its own
-    /// python3 http.server on a free port; each test reads what the updater left on disk.
+    /// python3 http.server on a free port; each test reads what the updater left on disk. Its message
+    /// boxes are answered with a Return key sent to its window over X (PressReturn).
     /// </summary>
     public class AutoUpdateTests : IDisposable
     {
@@ -97,6 +99,60 @@ namespace Solrevex.Tests
             Assert.Equal(local, File.ReadAllText(At("update.xml")));
             Assert.False(File.Exists(At("data/notice.txt")));
             Assert.True(File.Exists(At("logs/old.log")));
+            Assert.True(Until(() => { PressReturn(); return child.WaitForExit(500); }, 20), "AutoUpdate kept running after the message box");
+            Assert.Equal(local, File.ReadAllText(At("update.xml")));
+            Assert.False(File.Exists(At("data/notice.txt")));
+            Assert.True(File.Exists(At("logs/old.log")));
+        }
+
+        [Fact]
+        public void VersionsCompareAsNumbers()
+        {
+            UpdateData.Stubs(server, app, url, "1.10", "1.9");
+            Run(() => child.HasExited);
+            Assert.Equal("Solrevex 1.0.2\n", File.ReadAllText(At("data/notice.txt")));
+            Assert.False(File.Exists(At("logs/old.log")));
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+        [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
+        [DllImport("libX11.so.6")] static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11.so.6")] static extern int XSendEvent(IntPtr display, IntPtr w, bool propagate, IntPtr mask, ref XKeyEvent e);
+        [DllImport("libX11.so.6")] static extern int XFree(IntPtr data);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        struct XKeyEvent
+        {
+            public int type; public IntPtr serial; public int send_event; public IntPtr display, window, root, subwindow, time;
+            public int x, y, x_root, y_root; public uint state, keycode; public int same_screen;
+        }
+
+        /// <summary>Sends one Return key press to the updater's window (Mono hands it to its focused control, the message box's OK).</summary>
+        static void PressReturn()
+        {
+            IntPtr d = XOpenDisplay(null), root, parent, children, name;
+            int count;
+            XQueryTree(d, XDefaultRootWindow(d), out root, out parent, out children, out count);
+            for (int i = 0; i < count; i++)
+            {
+                IntPtr w = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+                if (XFetchName(d, w, out name) == 0) continue;
+                bool form = Marshal.PtrToStringAnsi(name) == "Form1";
+                XFree(name);
+                if (!form) continue;
+                var e = new XKeyEvent { display = d, window = w, root = root, keycode = XKeysymToKeycode(d, (IntPtr)0xff0d), same_screen = 1 };
+                foreach (int type in new[] { 2, 3 })
+                {
+                    e.type = type;
+                    XSendEvent(d, w, true, (IntPtr)3, ref e);
+                }
+                break;
+            }
+            XFree(children);
+            XCloseDisplay(d);
         }
 
         public void Dispose()

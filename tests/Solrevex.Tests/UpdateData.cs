@@ -46,13 +46,13 @@ namespace Solrevex.Tests
         }
 
         /// <summary>The stand-in pair: server folder (newer version, its files) and client folder (older version, its folders).</summary>
-        public static void Stubs(string server, string client, string url)
+        public static void Stubs(string server, string client, string url, string newVersion = "1.0.2", string oldVersion = "1.0.1")
         {
             string[] files = { "nodes.json", "notice.txt" }, dirs = { "config", "data" }, del = { "old.log" }, delDirs = { "logs" };
-            Write(Path.Combine(server, "update.xml"), Xml(url, "1.0.2", files, dirs, del, delDirs));
+            Write(Path.Combine(server, "update.xml"), Xml(url, newVersion, files, dirs, del, delDirs));
             File.WriteAllText(Path.Combine(server, "nodes.json"), "{\"nodes\":[{\"name\":\"local\",\"ip\":\"127.0.0.1\"}],\"version\":\"1.0.2\"}\n");
             File.WriteAllText(Path.Combine(server, "notice.txt"), "Solrevex 1.0.2\n");
-            Write(Path.Combine(client, "update.xml"), Xml(url, "1.0.1", files, dirs, del, delDirs));
+            Write(Path.Combine(client, "update.xml"), Xml(url, oldVersion, files, dirs, del, delDirs));
             Directory.CreateDirectory(Path.Combine(client, "config"));
             Directory.CreateDirectory(Path.Combine(client, "logs"));
             File.WriteAllText(Path.Combine(client, "config", "nodes.json"), "{\"nodes\":[],\"version\":\"1.0.1\"}\n");
