@@ -20,6 +20,11 @@ namespace AutoUpdate
         {
              WindowsIdentity windowsIdentity = WindowsIdentity.GetCurrent();//身份标识.
             Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            //全局异常处理.
+            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
+            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
                WindowsPrincipal windowsPricipal = new WindowsPrincipal(windowsIdentity);
             //if用户---是否有管理员权限.
              bool isTrue = windowsPricipal.IsInRole(WindowsBuiltInRole.Administrator);
@@ -36,25 +41,30 @@ namespace AutoUpdate
                     FileName=Application.ExecutablePath,
                     Verb="runas"
                 };
-                Process.Start(start);
+                try
+                {
+                    Process.Start(start);
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    //用户取消了提升权限.
+                }
                 //程序退出.
                 Application.Exit();
             }
 
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
-
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
-            //全局异常处理.
-            Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
-            AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
             if (!ToggleAllowUnsafeHeaderParsing(true))
             {
             }
 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://localhost:8000");
-            WebResponse response = request.GetResponse();
+            try
+            {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://localhost:8000");
+                WebResponse response = request.GetResponse();
+            }
+            catch (WebException)
+            {
+            }
             if (!ToggleAllowUnsafeHeaderParsing(false))
             {
             }

@@ -114,6 +114,17 @@ namespace Solrevex.Tests
             Assert.False(File.Exists(At("logs/old.log")));
         }
 
+        [Fact]
+        public void ErrorDuringUpdateIsReported()
+        {
+            File.WriteAllText(Path.Combine(server, "update.xml"), "<html><body>Not Found</body></html>");
+            string local = File.ReadAllText(At("update.xml"));
+            Run(() => Directory.Exists(At("temp")));
+            Assert.True(Until(() => { PressReturn(); return child.WaitForExit(500); }, 20));
+            Assert.Equal(0, child.ExitCode);
+            Assert.Equal(local, File.ReadAllText(At("update.xml")));
+        }
+
         [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(string name);
         [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
         [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
