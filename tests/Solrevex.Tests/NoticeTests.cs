@@ -48,11 +48,16 @@ namespace Solrevex.Tests
             return Application.OpenForms.OfType<T>().FirstOrDefault();
         }
 
-        /// <summary>A click as the advert's child control gets it from the window system.</summary>
-        static void Click(Control control)
+        /// <summary>A click (or, with "OnMouseMove", a move) as the control gets it from the window system.</summary>
+        static void Click(Control control, string raise = "OnMouseClick")
         {
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
+        }
+
+        static Form ShownBox()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
         }
 
         /// <summary>Shows one advert through ShowAdvert and posts a click on it (a dialog it opens blocks the click).</summary>
@@ -85,6 +90,18 @@ namespace Solrevex.Tests
                 Assert.NotNull(notice.BackgroundImage);
                 Rectangle screen = Screen.PrimaryScreen.Bounds;
                 Assert.Equal(new Point(screen.Width - notice.Width - 1, screen.Height - notice.Height), notice.Location);
+                notice.BeginInvoke(new Action(() => Click(notice, "OnMouseMove")));
+            });
+            // moving over the notice opens nothing; a click shows a box, then opens the notice's link
+            Assert.False(h.WaitFor(() => ShownBox() != null || File.Exists(opened), 1000));
+            h.Invoke(() => Open<PopForm>().BeginInvoke(new Action(() => Click(Open<PopForm>()))));
+            Assert.True(h.WaitFor(() => ShownBox() != null));
+            h.Invoke(() => ShownBox().Close());
+            Assert.True(h.WaitFor(() => File.Exists(opened)));
+            Assert.Equal("http://127.0.0.1:9801/\n", File.ReadAllText(opened));
+            h.Invoke(() =>
+            {
+                PopForm notice = Open<PopForm>();
                 notice.Closebutton.PerformClick();
                 Assert.True(notice.IsDisposed);
             });

@@ -47,7 +47,7 @@ namespace Solrevex.Util
                                 using (Solrevex.View.SetForm f4 = new Solrevex.View.SetForm())
                                 {
                                     f4.TopMost = true;
-                                    f4.StartPosition = FormStartPosition.CenterParent;
+                                    f4.StartPosition = FormStartPosition.Manual;
                                     System.Drawing.Rectangle scr = Screen.PrimaryScreen.Bounds;
                                     // Right-aligned with a 1-pixel gap and raised by the advert's
                                     // height. On a 1920x1080 screen with a 400x300 dialog and a
@@ -117,7 +117,7 @@ namespace Solrevex.Util
                             using (Solrevex.View.SetForm f4 = new Solrevex.View.SetForm())
                             {
                                 f4.TopMost = true;
-                                f4.StartPosition = FormStartPosition.CenterParent;
+                                f4.StartPosition = FormStartPosition.Manual;
                                 System.Drawing.Rectangle scr = Screen.PrimaryScreen.Bounds;
                                 f4.Location = new Point(scr.Width - f4.Size.Width - 1, scr.Height - showAdvertForm.Height - f4.Height);
                                 f4.ShowDialog();
@@ -186,9 +186,9 @@ namespace Solrevex.Util
             
             popForm.InitDataBase();
             int popShow=1;
-            // The handler reads popShow when it fires, not when it is attached. A value of 1
-            // forwards the move, 2 opens the link, and anything else is ignored.
-            popForm.MouseMove +=  (s, e) => 
+            // The handler reads popShow when it fires, not when it is attached, so it is 2 by then:
+            // a click on the notice opens the link. 1 would only bring the notice to the front.
+            popForm.MouseClick +=  (s, e) => 
                 {
                     switch (popShow)
                     {
