@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.jalnetix.solrevex.Client.proto;
 using Solrevex.Tap;
 using Solrevex.View;
+using Solrevex.View.ProfessorZjW;
 using Xunit;
 
 namespace Solrevex.Tests
@@ -68,7 +70,10 @@ namespace Solrevex.Tests
         public void NodeListIsFetchedPingedAndNarrowedToTheFastestNode()
         {
             using (ClientHarness h = new ClientHarness(Data(Node("1", "上海电信", 60, "127.0.1.1"), Node("2", "停用节点", 0, "127.0.1.2"), Node("3", "广州电信", 40, "127.0.1.3"))))
+            try
             {
+                // node 3 is the current node: the refresh keeps it so, and highlights its row
+                XLSCN.curent_Node_Id = "3";
                 ServerListForm form = Open(h);
                 h.Invoke(() =>
                 {
@@ -78,6 +83,8 @@ namespace Solrevex.Tests
                     Assert.Equal("广州电信", chosen.Text);
                     Assert.Equal("3", chosen.Tag);
                     Assert.Equal("40ms", chosen.SubItems[1].Text);
+                    Assert.Equal("3", XLSCN.curent_Node_Id);
+                    Assert.Equal(Color.AliceBlue, chosen.BackColor);
                     // each node with a speed was pinged (its round trip is its key); the node of speed 0 was not
                     Dictionary<float, NodeInfo> pinged = (Dictionary<float, NodeInfo>)typeof(ServerListForm).GetField("PingNotes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                     Assert.Equal(new[] { "127.0.1.1", "127.0.1.3" }, pinged.Values.Select(n => n.remoteAddress).OrderBy(a => a));
@@ -86,6 +93,10 @@ namespace Solrevex.Tests
                 });
                 Assert.Null(OpenBox());
                 Assert.Empty(h.UiErrors);
+            }
+            finally
+            {
+                XLSCN.curent_Node_Id = "";
             }
         }
 

@@ -132,14 +132,13 @@ namespace Solrevex.View
             this.scrollBarEx1.MouseLeave += new EventHandler(this.MouseLeave_Server);
             this.button2.MouseHover += new EventHandler(this.MouseEnter_Server);
             this.button2.MouseLeave += new EventHandler(this.MouseLeave_Server);
-            // This also starts the fetch-and-ping cycle. GetServerNodeInfoReq is the background
-            // worker's DoWork handler too, so the cycle can rerun from either place.
+            // This also starts the fetch and ping of the nodes; the response runs the worker once.
             this.GetServerNodeInfoReq(null, null);
         }
 
         /// <summary>
-        /// The worker's DoWork is GetServerNodeInfoReq, so this runs after each request is sent.
-        /// Every path through it re-enables the connect button and the four mode buttons.
+        /// The worker has no DoWork, so this runs on the UI thread after each node-list response is
+        /// handled. Every path through it re-enables the connect button and the four mode buttons.
         /// </summary>
         private void work_RunWorkerCompleted(object sender, EventArgs e)
         {
@@ -213,7 +212,7 @@ namespace Solrevex.View
             }
             this.Passive();
             this.button2.Enabled = false;
-            // GetServerNodeInfoResp is the callback for this request, and it restarts the worker.
+            // GetServerNodeInfoResp is the callback for this request, and it runs the worker.
             UdpRequest.instance.GetServerNodeInfo(new UdpRequest.GetServerNodeInfoHander(this.GetServerNodeInfoResp), new byte[0]);
             this.i = 0;
             this.j = 0;
@@ -313,13 +312,16 @@ namespace Solrevex.View
             {
                 this.RefreshListDate();
             }
+            // The worker runs once the list is handled. A worker still busy is not started again:
+            // its completion, still to come, reads this list.
             if (this.GetServerNode.IsBusy)
             {
                 this.GetServerNode.CancelAsync();
             }
-            // Restarting the worker here, after the list is handled, keeps the request/complete
-            // cycle going.
-            this.GetServerNode.RunWorkerAsync();
+            else
+            {
+                this.GetServerNode.RunWorkerAsync();
+            }
             this.Init_modeChooseShow();
         }
 
@@ -341,9 +343,6 @@ namespace Solrevex.View
             {
                 if (this.curNoteInfos.Count > 0)
                 {
-                    // The current node id is cleared before matching. From here on, rows are
-                    // highlighted only where noteId equals this cleared value.
-                    ProfessorZjW.XLSCN.curent_Node_Id = "";
                     List<NodeInfo> source = new List<NodeInfo>();
                     int count = 0;
                     foreach (NodeInfo info in this.curNoteInfos)
@@ -474,11 +473,10 @@ namespace Solrevex.View
                     this.curNoteInfos = source;
                     this.listView1.Items.Clear();
                     ProfessorZjW.XLSCN.sVerCtrl = false;
+                    // The kept node is numbered from the first row again.
+                    count = 0;
                     foreach (NodeInfo info7 in this.curNoteInfos)
                     {
-                        // count is not reset, so numbering continues after the first pass. For
-                        // example, after 12 nodes the kept node is row 13 and is shown with speed
-                        // divided by 1000.
                         count++;
                         ListViewItem item3 = new ListViewItem(new string[2]) {
                             Tag = info7.noteId,
@@ -673,9 +671,13 @@ namespace Solrevex.View
                     // px down from the item bounds.
                     this.r.Inflate(-1, 0);
                     this.r.Offset(-1, 1);
-                    this.g.FillRectangle(new SolidBrush(e.Item.BackColor), e.Bounds);
-                    this.g.FillRectangle(new SolidBrush(e.Item.BackColor), this.r);
-                    this.g.DrawRectangle(new Pen(e.Item.BackColor), new Rectangle(this.r.X, this.r.Y, this.r.Width - 1, this.r.Height - 1));
+                    using (SolidBrush back = new SolidBrush(e.Item.BackColor))
+                    using (Pen border = new Pen(e.Item.BackColor))
+                    {
+                        this.g.FillRectangle(back, e.Bounds);
+                        this.g.FillRectangle(back, this.r);
+                        this.g.DrawRectangle(border, new Rectangle(this.r.X, this.r.Y, this.r.Width - 1, this.r.Height - 1));
+                    }
                     // The highlighted arrow is drawn for a focused or selected item that has a
                     // non-black fore color. All others get the plain arrow.
                     if ((e.Item.Focused || e.Item.Selected) && (e.Item.ForeColor != Color.Black))
@@ -690,7 +692,10 @@ namespace Solrevex.View
                     {
                         this.g.DrawImage(this.image1, (e.Bounds.Right - this.image.Width) - 5, this.r.Y + 5, 10, 10);
                     }
-                    e.Graphics.DrawString(e.Item.Text, e.Item.Font, new SolidBrush(e.Item.ForeColor), e.Item.Position.X + 5, e.Item.Position.Y + 8);
+                    using (SolidBrush fore = new SolidBrush(e.Item.ForeColor))
+                    {
+                        e.Graphics.DrawString(e.Item.Text, e.Item.Font, fore, e.Item.Position.X + 5, e.Item.Position.Y + 8);
+                    }
                 }
             }
             catch
@@ -934,7 +939,7 @@ namespace Solrevex.View
             this.button2.Name = "button2";
             this.button2.UseVisualStyleBackColor = false;
             this.button2.Click += new EventHandler(this.button2_Click);
-            this.GetServerNode.DoWork += new DoWorkEventHandler(this.GetServerNodeInfoReq);
+            this.GetServerNode.WorkerSupportsCancellation = true;
             this.GetServerNode.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.work_RunWorkerCompleted);
             this.outerpanel.BackColor = System.Drawing.Color.Transparent;
             manager.ApplyResources(this.outerpanel, "outerpanel");
