@@ -26,7 +26,14 @@ namespace Solrevex.View
         private void MouseMove_Click(object sender, MouseEventArgs e) { }
         private void MouseLeave_Click(object sender, EventArgs e) { }
 
-        protected override void Dispose(bool disposing) { }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         private void InitializeComponent() { }
     }
 }
