@@ -406,8 +406,7 @@ namespace Solrevex.Tests
             using (ClientHarness h = new ClientHarness(Data()))
             {
                 Login(h);
-                // 退出程序 on the UI thread
-                h.Invoke(() => LoginController.thisController.exitApp());
+                h.Invoke(() => h.Controller.mainForm.CloseFormNow());
                 Assert.True(h.WaitFor(() => !h.Running), "the program kept running");
             }
         }
